@@ -1,0 +1,8 @@
+namespace Syviria
+{
+    public enum PopupStyle
+    {
+        Blue,
+        Black,
+    }
+}

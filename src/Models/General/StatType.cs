@@ -1,0 +1,9 @@
+namespace Syviria
+{
+    public enum StatType
+    {
+        LearningTime,
+        Translations,
+        WordsAnalyzed
+    }
+}
