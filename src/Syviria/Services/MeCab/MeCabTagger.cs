@@ -269,7 +269,7 @@ namespace Syviria.MeCab
                     // Kana/other run: match prefix in reading if possible
                     string kanaSeg = segText;
                     int idx = reading.IndexOf(kanaSeg, rPos, rEnd - rPos, StringComparison.Ordinal);
-                    if (idx >= 0 && idx > rPos)
+                    if (idx >= 0 && idx >= rPos)
                     {
                         rPos = idx + kanaSeg.Length;
                     }

@@ -99,7 +99,7 @@ internal class Lattice
             Feature = "BOS/EOS,*,*,*,*,*,*,*,*",
             LeftContextId = 0, RightContextId = 0,
             WordCost = 0, Cost = 0,
-            Type = MeCabNodeType.Bos,
+            Type = (int)MeCabNodeType.Bos,
             StartPosition = 0, ByteLength = 0,
         };
         endNodes[0]!.Add(bos);
@@ -109,16 +109,25 @@ internal class Lattice
             // Skip non-boundary positions (inside a multibyte char) and dead paths.
             if (!isCharBoundary[pos] || endNodes[pos]!.Count == 0) continue;
 
+            // As MeCab does, skip the spaces before a word: its nodes start after them
+            // but connect to the nodes that end here.
+            var leftNodes = endNodes[pos]!;
+            int start = pos;
+            var space = _charProperty.GetCharInfo(' ');
+            while (start < len && space.IsKindOf(_charProperty.GetCharInfo(charAtByte[start])))
+                start += charLenAtByte[start];
+            if (start == len) continue;
+
             bool sysHit = false;
 
             int trieCount = _sysDic.Trie.CommonPrefixSearch(
-                utf8, pos, len - pos, _searchBuffer, _searchBuffer.Length);
+                utf8, start, len - start, _searchBuffer, _searchBuffer.Length);
             for (int i = 0; i < trieCount; i++)
             {
                 var (trieVal, matchLen) = _searchBuffer[i];
                 if (matchLen == 0) continue;
                 int tokenCount = _sysDic.GetTokens(trieVal, _tokenBuffer);
-                string surface = Encoding.UTF8.GetString(utf8, pos, matchLen);
+                string surface = Encoding.UTF8.GetString(utf8, start, matchLen);
                 for (int j = 0; j < tokenCount; j++)
                 {
                     ref var token = ref _tokenBuffer[j];
@@ -131,20 +140,20 @@ internal class Lattice
                         PosId = token.PosId,
                         CharType = 0,
                         WordCost = token.WordCost,
-                        Type = MeCabNodeType.Normal,
-                        StartPosition = pos,
+                        Type = (int)MeCabNodeType.Normal,
+                        StartPosition = start,
                         ByteLength = matchLen,
                     };
-                    ConnectNode(node, endNodes[pos]!);
-                    beginNodes[pos]!.Add(node);
-                    endNodes[pos + matchLen]!.Add(node);
+                    ConnectNode(node, leftNodes);
+                    beginNodes[start]!.Add(node);
+                    endNodes[start + matchLen]!.Add(node);
                     sysHit = true;
                 }
             }
 
-            var charInfo = _charProperty.GetCharInfo(charAtByte[pos]);
+            var charInfo = _charProperty.GetCharInfo(charAtByte[start]);
             if (charInfo.Invoke || !sysHit)
-                AddUnknownNodes(text, utf8, pos, len, charInfo, charAtByte, charLenAtByte, isCharBoundary, beginNodes, endNodes, (byte)charInfo.DefaultType);
+                AddUnknownNodes(text, utf8, start, len, charInfo, charAtByte, charLenAtByte, isCharBoundary, beginNodes, endNodes, leftNodes, (byte)charInfo.DefaultType);
         }
 
         var eos = new MeCabNode
@@ -153,10 +162,13 @@ internal class Lattice
             Feature = "BOS/EOS,*,*,*,*,*,*,*,*",
             LeftContextId = 0, RightContextId = 0,
             WordCost = 0,
-            Type = MeCabNodeType.Eos,
+            Type = (int)MeCabNodeType.Eos,
             StartPosition = len, ByteLength = 0,
         };
-        ConnectNode(eos, endNodes[len]!);
+        // Trailing spaces end no node: EOS follows the last position that some node ends at.
+        int last = len;
+        while (endNodes[last]!.Count == 0) last--;
+        ConnectNode(eos, endNodes[last]!);
 
         return BacktrackBestPath(eos);
     }
@@ -174,6 +186,7 @@ internal class Lattice
         bool[] isCharBoundary,
         List<MeCabNode>?[] beginNodes,
         List<MeCabNode>?[] endNodes,
+        List<MeCabNode> leftNodes,
         byte charType = 0)
     {
         // Resolve the category name to a unk.dic trie value via the precomputed
@@ -194,13 +207,15 @@ internal class Lattice
         if (charInfo.Group)
         {
             int end = pos + firstChar;
+            var prevInfo = charInfo;
             while (end < len)
             {
                 // Continue group only at the start byte of the next char.
                 if (!isCharBoundary[end]) { end++; continue; }
                 var ch = charAtByte[end];
                 var nextInfo = _charProperty.GetCharInfo(ch);
-                if (!nextInfo.IsKindOf(charInfo)) break;
+                if (!nextInfo.IsKindOf(prevInfo)) break;
+                prevInfo = nextInfo;
                 end += charLenAtByte[end];
             }
             string surface = Encoding.UTF8.GetString(utf8, pos, end - pos);
@@ -216,11 +231,11 @@ internal class Lattice
                     PosId = token.PosId,
                     CharType = charType,
                     WordCost = token.WordCost,
-                    Type = MeCabNodeType.Unknown,
+                    Type = (int)MeCabNodeType.Unknown,
                     StartPosition = pos,
                     ByteLength = end - pos,
                 };
-                ConnectNode(node, endNodes[pos]!);
+                ConnectNode(node, leftNodes);
                 beginNodes[pos]!.Add(node);
                 endNodes[end]!.Add(node);
             }
@@ -234,6 +249,8 @@ internal class Lattice
             int levels = charInfo.Length;
             for (int i = 0; i < levels && end < len; i++)
             {
+                // Grow the run only by characters of the first one's class.
+                if (i > 0 && !charInfo.IsKindOf(_charProperty.GetCharInfo(charAtByte[end]))) break;
                 end += charLenAtByte[end];
                 string surface = Encoding.UTF8.GetString(utf8, pos, end - pos);
                 for (int j = 0; j < unkTokenCount; j++)
@@ -248,11 +265,11 @@ internal class Lattice
                         PosId = token.PosId,
              CharType = charType,
                         WordCost = token.WordCost,
-                        Type = MeCabNodeType.Unknown,
+                        Type = (int)MeCabNodeType.Unknown,
                         StartPosition = pos,
                         ByteLength = end - pos,
                     };
-                    ConnectNode(node, endNodes[pos]!);
+                    ConnectNode(node, leftNodes);
                     beginNodes[pos]!.Add(node);
                     endNodes[end]!.Add(node);
                 }
@@ -278,11 +295,11 @@ internal class Lattice
                     PosId = token.PosId,
                     CharType = charType,
                     WordCost = token.WordCost,
-                    Type = MeCabNodeType.Unknown,
+                    Type = (int)MeCabNodeType.Unknown,
                     StartPosition = pos,
                     ByteLength = firstChar,
                 };
-                ConnectNode(node, endNodes[pos]!);
+                ConnectNode(node, leftNodes);
                 beginNodes[pos]!.Add(node);
                 endNodes[pos + firstChar]!.Add(node);
             }
@@ -321,7 +338,7 @@ internal class Lattice
     {
         var path = new List<MeCabNode>();
         var node = eos.Previous;
-        while (node != null && node.Type != MeCabNodeType.Bos)
+        while (node != null && node.Type != (int)MeCabNodeType.Bos)
         {
             path.Add(node);
             node = node.Previous;
