@@ -1,0 +1,138 @@
+using Google.Protobuf;
+using Google.Protobuf.Collections;
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+
+namespace Messages
+{
+    [DebuggerDisplay("{ToString(),nq}")]
+    public sealed class SummaryRecord : IMessage<SummaryRecord>, IMessage, IEquatable<SummaryRecord>, IDeepCloneable<SummaryRecord>, IBufferMessage
+    {
+        private static readonly MessageParser<SummaryRecord> _parser = new MessageParser<SummaryRecord>(() => new SummaryRecord());
+
+        private UnknownFieldSet _unknownFields;
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public static MessageParser<SummaryRecord> Parser => _parser;
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        Google.Protobuf.Reflection.MessageDescriptor IMessage.Descriptor =>
+            throw new NotSupportedException("descriptors stripped");
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public SummaryRecord()
+        {
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public SummaryRecord(SummaryRecord other) : this()
+        {
+            _unknownFields = UnknownFieldSet.Clone(other._unknownFields);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public SummaryRecord Clone()
+        {
+            return new SummaryRecord(this);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public override bool Equals(object other)
+        {
+            return Equals(other as SummaryRecord);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public bool Equals(SummaryRecord other)
+        {
+            if (ReferenceEquals(other, null)) return false;
+            if (ReferenceEquals(other, this)) return true;
+            return Equals(_unknownFields, other._unknownFields);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public override int GetHashCode()
+        {
+            int hash = 1;
+            if (_unknownFields != null) hash ^= _unknownFields.GetHashCode();
+            return hash;
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public void WriteTo(CodedOutputStream output)
+        {
+            output.WriteRawMessage(this);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        void IBufferMessage.InternalWriteTo(ref WriteContext output)
+        {
+            if (_unknownFields != null)
+            {
+                _unknownFields.WriteTo(ref output);
+            }
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public int CalculateSize()
+        {
+            int size = 0;
+            if (_unknownFields != null)
+            {
+                size += _unknownFields.CalculateSize();
+            }
+            return size;
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public void MergeFrom(SummaryRecord other)
+        {
+            if (other == null)
+            {
+                return;
+            }
+            _unknownFields = UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        public void MergeFrom(CodedInputStream input)
+        {
+            input.ReadRawMessage(this);
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
+        void IBufferMessage.InternalMergeFrom(ref ParseContext input)
+        {
+            uint tag;
+            while ((tag = input.ReadTag()) != 0)
+            {
+                if ((tag & 7) == 4)
+                {
+                    // Abort on any end group tag.
+                    return;
+                }
+                switch (tag)
+                {
+                    default:
+                        _unknownFields = UnknownFieldSet.MergeFieldFrom(_unknownFields, ref input);
+                        break;
+                }
+            }
+        }
+    }
+}
