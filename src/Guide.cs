@@ -482,7 +482,7 @@ public sealed partial class GuideWindow : Window
     {
         string triggerLabel = _skipOfferedByTrigger ?? "";
         long videoTimeMs = PresetPlaybackMs();
-        AppendAction(ActionType.SkippedPresetVideo, videoTimeMs, triggerLabel);
+        AppendAction(ActionType.OnboardingPresetSkipPressed, videoTimeMs, triggerLabel);
 
         // Mark that user skipped the preset video in preferences
         PreferencesManager.Shared.SkippedPresetVideo = true;

@@ -398,12 +398,12 @@ namespace Syviria {
             if (_currentErrorUrlButton == null)
                 return;
 
-            if (_currentErrorUrlButton.E)
+            if (_currentErrorUrlButton.IsLocked)
             {
                 App.AppendAction(ActionType.UrlButtonPressed, 0L, "appUpdateAvailable");
-                if (!string.IsNullOrEmpty(_currentErrorUrlButton.b))
+                if (!string.IsNullOrEmpty(_currentErrorUrlButton.Owner))
                 {
-                    await Launcher.LaunchUriAsync(new Uri(_currentErrorUrlButton.b));
+                    await Launcher.LaunchUriAsync(new Uri(_currentErrorUrlButton.Owner));
                 }
                 else
                 {
@@ -414,9 +414,9 @@ namespace Syviria {
             }
 
             // Web Auth: manual breadcrumb (auto-append would leak session id)
-            if (!string.IsNullOrEmpty(_currentErrorUrlButton.b))
+            if (!string.IsNullOrEmpty(_currentErrorUrlButton.Owner))
             {
-                string syviriaUrl = _currentErrorUrlButton.b;
+                string syviriaUrl = _currentErrorUrlButton.Owner;
                 string host = syviriaUrl.Split('?')[0]; // host-only for breadcrumb
                 App.AppendAction(ActionType.UrlButtonPressed, 0L, host);
 

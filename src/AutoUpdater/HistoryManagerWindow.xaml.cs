@@ -36,7 +36,7 @@ namespace Syviria
                 };
                 if (num != 0) entry.Offset = num;
                 if (note != null) entry.Name = note;
-                PreferencesManager.Shared.Preferences.af.Add(entry);
+                PreferencesManager.Shared.Preferences.Blocks.Add(entry);
             }
             catch { }
         }
@@ -122,7 +122,7 @@ namespace Syviria
             {
                 (Title: loc.Loc(MessageKey.PastHour, "Past Hour"), Hours: 1, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastHour, PressAction: ActionType.PressedClearPastHour, DeleteAction: ActionType.ClearedPastHour, CancelAction: ActionType.CanceledClearPastHour, ConfirmMsgId: MessageKey.ClearHistoryPastHour),
                 (Title: loc.Loc(MessageKey.PastDay, "Past Day"), Hours: 24, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastDay, PressAction: ActionType.PressedClearPastDay, DeleteAction: ActionType.ClearedPastDay, CancelAction: ActionType.CanceledClearPastDay, ConfirmMsgId: MessageKey.ClearHistoryPastDay),
-                (Title: loc.Loc(MessageKey.PastWeek, "Past Week"), Hours: 168, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastMonth, PressAction: ActionType.PressedClearPastWeek, DeleteAction: ActionType.ClearedPastWeek, CancelAction: ActionType.CanceledClearPastWeek, ConfirmMsgId: MessageKey.ClearHistoryPastWeek),
+                (Title: loc.Loc(MessageKey.PastWeek, "Past Week"), Hours: 168, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastWeek, PressAction: ActionType.PressedClearPastWeek, DeleteAction: ActionType.ClearedPastWeek, CancelAction: ActionType.CanceledClearPastWeek, ConfirmMsgId: MessageKey.ClearHistoryPastWeek),
                 (Title: loc.Loc(MessageKey.PastMonth, "Past Month"), Hours: 720, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastMonth, PressAction: ActionType.PressedClearPastMonth, DeleteAction: ActionType.ClearedPastMonth, CancelAction: ActionType.CanceledClearPastMonth, ConfirmMsgId: MessageKey.ClearHistoryPastMonth),
                 (Title: loc.Loc(MessageKey.PastYear, "Past Year"), Hours: 8760, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.PastYear, PressAction: ActionType.PressedClearPastYear, DeleteAction: ActionType.ClearedPastYear, CancelAction: ActionType.CanceledClearPastYear, ConfirmMsgId: MessageKey.ClearHistoryPastYear),
                 (Title: loc.Loc(MessageKey.AllTime, "All Time"), Hours: -1, ServerPeriod: QueryRequest.TimeRanges.TimePeriod.AllTime, PressAction: ActionType.PressedClearPastAllTime, DeleteAction: ActionType.ClearedPastAllTime, CancelAction: ActionType.CanceledClearPastAllTime, ConfirmMsgId: MessageKey.ClearHistoryPastAllTime)

@@ -104,7 +104,7 @@ namespace Syviria
             _showSkipPresetStep = true;
             _skipOfferedByTrigger = trigger;
             DebugLog.Log($"[PresetFlow] Skip offered by {trigger}. {PresetStateDebug()}");
-            AppendAction(ActionType.GuideSkipOffered, PresetPlaybackMs(), trigger);
+            AppendAction(ActionType.OnboardingPresetSkipShown, PresetPlaybackMs(), trigger);
             PresetSkipText.Visibility = Visibility.Visible;
         }
 

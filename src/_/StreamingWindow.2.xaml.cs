@@ -487,8 +487,8 @@ namespace Syviria
             {
                 if (ocrResponse.Trailer != null)
                 {
-                    var leftText = ocrResponse.Trailer.text;
-                    var rightText = ocrResponse.Header?.text;
+                    var leftText = ocrResponse.Trailer.Name;
+                    var rightText = ocrResponse.Header?.Name;
                     App.ReportServerOcrTextForHalves(leftText, rightText);
                 }
                 else
@@ -668,28 +668,28 @@ namespace Syviria
                     // Store final metadata if it was received late (don't overwrite - use explicit null check)
                     if (metadata != null)
                     {
-                        _currentApiSource = metadata.apiSource ?? "Unknown";
-                        _currentModelVariety = Enum.IsDefined(typeof(MetadataModelVariety), metadata.modelVariety) ? metadata.modelVariety : default;
-                        _currentRequestUuid = metadata.requestUuid ?? "";
-                        _currentCacheKey = metadata.cacheKey;
-                        _currentTokenosKey = metadata.tokenosKey ?? "";
-                        _currentKeySource = Enum.IsDefined(typeof(KeySource), metadata.keySource) ? metadata.keySource : default;
+                        _currentApiSource = metadata.ApiSource ?? "Unknown";
+                        _currentModelVariety = Enum.IsDefined(typeof(MetadataModelVariety), metadata.ModelVariety) ? metadata.ModelVariety : default;
+                        _currentRequestUuid = metadata.RequestUuid ?? "";
+                        _currentCacheKey = metadata.CacheKey;
+                        _currentTokenosKey = metadata.TokenosKey ?? "";
+                        _currentKeySource = Enum.IsDefined(typeof(KeySource), metadata.KeySource) ? metadata.KeySource : default;
 
-                        _currentLanguageDetectorSource = Enum.IsDefined(typeof(ModelSource), metadata.languageDetectorSource) ? metadata.languageDetectorSource : ModelSource.LannodorOnDeviceAI;
-                        _currentLanguageDetectorModel = (_currentLanguageDetectorSource == ModelSource.LannodorOnDeviceAI && metadata.languageDetectorModel == LanguageDetectorModel.LanguageDetectorTopHan)
+                        _currentLanguageDetectorSource = Enum.IsDefined(typeof(ModelSource), metadata.LanguageDetectorSource) ? metadata.LanguageDetectorSource : ModelSource.LannodorOnDeviceAI;
+                        _currentLanguageDetectorModel = (_currentLanguageDetectorSource == ModelSource.LannodorOnDeviceAI && metadata.LanguageDetectorModel == LanguageDetectorModel.LanguageDetectorTopHan)
                             ? LanguageDetectorModel.LanguageDetectorZhHant
-                            : metadata.languageDetectorModel;
-                        _currentTriggerMethod = Enum.IsDefined(typeof(TriggerMethod), metadata.triggerMethod) ? metadata.triggerMethod.ToString() : "";
-                        _currentReplacementDepth = metadata.replacementDepth;
-                        _currentSegmentationMethod = metadata.segmentationMethod == Envelope2.Types.SegmentationMethod.LanguageForInitialSegment ? "LanguageForInitialSegment" : null;
-                        _currentOcrSource = (metadata.hasOcrSource && Enum.IsDefined(typeof(OCRSource), metadata.ocrSource)) ? metadata.ocrSource : null;
-                        _currentEvaluationIndices = metadata.evaluationIndices?.ToList();
+                            : metadata.LanguageDetectorModel;
+                        _currentTriggerMethod = Enum.IsDefined(typeof(TriggerMethod), metadata.TriggerMethod) ? metadata.TriggerMethod.ToString() : "";
+                        _currentReplacementDepth = metadata.ReplacementDepth;
+                        _currentSegmentationMethod = metadata.SegmentationMethod == Envelope2.Types.SegmentationMethod.LanguageForInitialSegment ? "LanguageForInitialSegment" : null;
+                        _currentOcrSource = (metadata.HasOcrSource && Enum.IsDefined(typeof(OCRSource), metadata.OcrSource)) ? metadata.OcrSource : null;
+                        _currentEvaluationIndices = metadata.EvaluationIndices?.ToList();
                     }
 
                     // Submit the complete response as a loading screenshot for Google Lens
                     if (!string.IsNullOrWhiteSpace(finalText) && !finalText.StartsWith("Error: ", StringComparison.Ordinal))
                     {
-                        var isKorean = _currentSourceLanguage == LanguageIdentifier.KoKr;
+                        var isKorean = _currentSourceLanguage == LanguageIdentifier.Korean;
                         var showTimestamp = PreferencesManager.Shared.LensSubmissionTimestamps && (!isKorean || PreferencesManager.Shared.GoogleLensForKoreanEnabled);
                         var timestampStr = showTimestamp && _startTime != default
                             ? " | " + _startTime.LocalDateTime.ToString("yyyy-MM-dd HH:mm:ss")
@@ -706,7 +706,7 @@ namespace Syviria
                     // Add action to buffer
                     if (!finalText.StartsWith("Error: ", StringComparison.Ordinal))
                     {
-                        AddActionToBuffer(ActionType.An, null, _originalRequestText, finalText, null, null, null, null, null, null);
+                        AddActionToBuffer(ActionType.AnalysisResponseDone, null, _originalRequestText, finalText, null, null, null, null, null, null);
                     }
                 }
             });

@@ -594,7 +594,7 @@ public sealed partial class StreamingWindow : Window
             // Up/down arrows scroll the response while Alt is not held.
             if (isVisible && !altDown && (vkCode == VK_UP || vkCode == VK_DOWN))
             {
-                App.AppendAction(vkCode == VK_UP ? ActionType.ScrolledUpWithArrowKey : ActionType.ScrolledDownWithArrowKey);
+                App.AppendAction(vkCode == VK_UP ? ActionType.ScrolledUpWithUpArrow : ActionType.ScrolledDownWithDownArrow);
                 DispatcherQueue.TryEnqueue(() =>
                 {
                     double y = ContentScrollViewer.VerticalOffset;
@@ -609,7 +609,7 @@ public sealed partial class StreamingWindow : Window
 
             if (isVisible && !altDown && (vkCode == VK_LEFT || vkCode == VK_RIGHT))
             {
-                App.AppendAction(vkCode == VK_LEFT ? ActionType.CycledLanguageLeftWithArrowKey : ActionType.CycledLanguageRightWithArrowKey);
+                App.AppendAction(vkCode == VK_LEFT ? ActionType.ChangedResponseLanguageWithLeftArrow : ActionType.ChangedResponseLanguageWithRightArrow);
                 // Left/right cycle the response language.
                 int direction = vkCode == VK_LEFT ? -1 : 1;
                 DispatcherQueue.TryEnqueue(() =>

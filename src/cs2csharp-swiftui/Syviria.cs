@@ -262,7 +262,7 @@ namespace Syviria
         {
             _presets = new List<CapturePreset>();
 
-            foreach (var protoPreset in PreferencesManager.Shared.Preferences.Presets)
+            foreach (var protoPreset in PreferencesManager.Shared.Preferences.Sections)
             {
                 _presets.Add(CapturePreset.FromProto(protoPreset));
             }
@@ -284,10 +284,10 @@ namespace Syviria
 
         private void SavePresetsToPreferences()
         {
-            PreferencesManager.Shared.Preferences.Presets.Clear();
+            PreferencesManager.Shared.Preferences.Sections.Clear();
             foreach (var preset in _presets)
             {
-                PreferencesManager.Shared.Preferences.Presets.Add(preset.ToProto());
+                PreferencesManager.Shared.Preferences.Sections.Add(preset.ToProto());
             }
             PreferencesManager.Shared.SavePreferences();
         }
@@ -537,7 +537,7 @@ namespace Syviria
                             {
                                 await ShowStreamingWindow(
                                     ppResult.Value.Item1,
-                                    ActivationMethod.PerfectPreset,
+                                    ActivationMethod.AnalyzePerfectPreset,
                                     null,
                                     LanguageIdentifier.Unknown,
                                     null,

@@ -189,7 +189,7 @@ namespace Syviria
             multilingualItem.Click += (s, e) =>
             {
                 App.AppendAction(
-                    PreferencesManager.Shared.EnableMultilingualAnalysis ? ActionType.DisabledMultilingualAnalysis : ActionType.EnabledMultilingualAnalysis,
+                    PreferencesManager.Shared.EnableMultilingualAnalysis ? ActionType.TurnedOffMultilingualAnalysisLogoBadge : ActionType.TurnedOnMultilingualAnalysisLogoBadge,
                     0, null, null, default, null, null, default, null);
                 PreferencesManager.Shared.EnableMultilingualAnalysis = !PreferencesManager.Shared.EnableMultilingualAnalysis;
                 UpdateResponseLanguageVisibility();
@@ -212,9 +212,9 @@ namespace Syviria
                 supportedLanguages.Contains(_currentSourceLanguage))
             {
                 bool isChinese = _currentSourceLanguage is LanguageIdentifier.Chinese or LanguageIdentifier.Mandarin
-                    or LanguageIdentifier.ChineseSimplified or LanguageIdentifier.ChineseTraditional;
+                    or LanguageIdentifier.SimplifiedChinese or LanguageIdentifier.TraditionalChinese;
                 bool isCantonese = _currentSourceLanguage is LanguageIdentifier.Cantonese
-                    or LanguageIdentifier.CantoneseTraditional or LanguageIdentifier.CantoneseSimplified;
+                    or LanguageIdentifier.TraditionalCantonese or LanguageIdentifier.SimplifiedCantonese;
                 MessageKey loctextOn;
                 MessageKey loctextOff;
                 string logoMenuTextOn;
@@ -308,7 +308,7 @@ namespace Syviria
                 furiganaItem.Click += (s, e) =>
                 {
                     App.AppendAction(
-                        PreferencesManager.Shared.EnableFurigana ? ActionType.DisabledFurigana : ActionType.EnabledFurigana,
+                        PreferencesManager.Shared.EnableFurigana ? ActionType.TurnedOffShowFuriganaLogoBadge : ActionType.TurnedOnShowFuriganaLogoBadge,
                         0, null, null, default, null, null, default, null);
                     PreferencesManager.Shared.EnableFurigana = !PreferencesManager.Shared.EnableFurigana;
                     UpdateFuriganaDisplay();
@@ -388,7 +388,7 @@ namespace Syviria
         {
             var currentEnabled = PreferencesManager.Shared.IsRomanizationEnabled(language);
             App.AppendAction(
-                currentEnabled ? ActionType.DisabledRomanization : ActionType.EnabledRomanization,
+                currentEnabled ? ActionType.DisabledRomanizationForLanguage : ActionType.EnabledRomanizationForLanguage,
                 0, "logo-button", null, language, null, null, default, null);
             PreferencesManager.Shared.SetRomanizationEnabled(!currentEnabled, language);
 
@@ -410,7 +410,7 @@ namespace Syviria
         {
             bool currentEnabled = PreferencesManager.Shared.ConvertTraditionalChineseToSimplified;
             App.AppendAction(
-                currentEnabled ? ActionType.DisabledTraditionalToSimplified : ActionType.EnabledTraditionalToSimplified,
+                currentEnabled ? ActionType.TurnedOffConvertTraditionalToSimplifiedLogoBadge : ActionType.TurnedOnConvertTraditionalToSimplifiedLogoBadge,
                 0, null, null, default, null, null, default, null);
             PreferencesManager.Shared.ConvertTraditionalChineseToSimplified = !currentEnabled;
             _showingProcessedText = true;
@@ -430,7 +430,7 @@ namespace Syviria
         {
             bool currentEnabled = PreferencesManager.Shared.ConvertSimplifiedChineseToTraditional;
             App.AppendAction(
-                currentEnabled ? ActionType.DisabledSimplifiedToTraditional : ActionType.EnabledSimplifiedToTraditional,
+                currentEnabled ? ActionType.TurnedOffConvertSimplifiedToTraditionalLogoBadge : ActionType.TurnedOnConvertSimplifiedToTraditionalLogoBadge,
                 0, null, null, default, null, null, default, null);
             PreferencesManager.Shared.ConvertSimplifiedChineseToTraditional = !currentEnabled;
             _showingProcessedText = true;

@@ -36,7 +36,7 @@ public sealed partial class PresetManagerWindow : Window
             };
             if (num != 0) action.Offset = num;
             if (note != null) action.Name = note;
-            PreferencesManager.Shared.Preferences.af.Add(action);
+            PreferencesManager.Shared.Preferences.Blocks.Add(action);
         }
         catch { }
     }
@@ -128,7 +128,7 @@ public sealed partial class PresetManagerWindow : Window
             });
         }
 
-        foreach (var preset in PreferencesManager.Shared.Preferences.ai.OrderByDescending(p => p.Timestamp))
+        foreach (var preset in PreferencesManager.Shared.Preferences.Sections.OrderByDescending(p => p.Timestamp))
         {
             _records.Add(new PresetRecord
             {
@@ -369,7 +369,7 @@ public sealed partial class PresetManagerWindow : Window
         if (sender is Button btn && btn.Tag is PresetRecord record)
         {
             record.EnableAutomaticPausing = !record.EnableAutomaticPausing;
-            TrackAction(record.EnableAutomaticPausing ? ActionType.EnabledPresetAutoPausePlay : ActionType.DisabledPresetAutoPausePlay);
+            TrackAction(record.EnableAutomaticPausing ? ActionType.TurnedOnAutoPausePlay : ActionType.TurnedOffAutoPausePlay);
 
             if (record.IsPerfectPresets)
             {
@@ -377,7 +377,7 @@ public sealed partial class PresetManagerWindow : Window
             }
             else
             {
-                foreach (var preset in PreferencesManager.Shared.Preferences.ai)
+                foreach (var preset in PreferencesManager.Shared.Preferences.Sections)
                 {
                     if (preset.Id == record.Id)
                     {
@@ -427,7 +427,7 @@ public sealed partial class PresetManagerWindow : Window
         {
             TrackAction(ActionType.DeletedPresets, selected.Count);
             var selectedIds = new HashSet<long>(selected.Select(r => r.Id));
-            var presets = PreferencesManager.Shared.Preferences.ai;
+            var presets = PreferencesManager.Shared.Preferences.Sections;
             for (int i = presets.Count - 1; i >= 0; i--)
             {
                 if (selectedIds.Contains(presets[i].Id))
@@ -457,7 +457,7 @@ public sealed partial class PresetManagerWindow : Window
         {
             TrackAction(ActionType.RenamedPresetFromManager);
             // Update in Preferences
-            foreach (var preset in PreferencesManager.Shared.Preferences.ai)
+            foreach (var preset in PreferencesManager.Shared.Preferences.Sections)
             {
                 if (preset.Id == record.Id)
                 {
@@ -492,7 +492,7 @@ public sealed partial class PresetManagerWindow : Window
         {
             TrackAction(ActionType.RenamedPresetFromManager);
             // Update in Preferences
-            foreach (var preset in PreferencesManager.Shared.Preferences.ai)
+            foreach (var preset in PreferencesManager.Shared.Preferences.Sections)
             {
                 if (preset.Id == record.Id)
                 {
@@ -539,7 +539,7 @@ public sealed partial class PresetManagerWindow : Window
         if (result == ContentDialogResult.Primary)
         {
             TrackAction(ActionType.DeletedPresets, 1);
-            var presets = PreferencesManager.Shared.Preferences.ai;
+            var presets = PreferencesManager.Shared.Preferences.Sections;
             for (int i = presets.Count - 1; i >= 0; i--)
             {
                 if (presets[i].Id == record.Id) { presets.RemoveAt(i); break; }

@@ -130,13 +130,13 @@ public sealed partial class AdvancedSettingsPage : Page
                 break;
 
             case LanguageIdentifier.Chinese:
-            case LanguageIdentifier.ChineseTW:
+            case LanguageIdentifier.TraditionalChinese:
             case LanguageIdentifier.Cantonese:
                 BuildChineseOptions(loc);
                 break;
 
             case LanguageIdentifier.Arabic:
-            case LanguageIdentifier.Farsi:
+            case LanguageIdentifier.Persian:
             case LanguageIdentifier.Urdu:
             case LanguageIdentifier.Pashto:
             case LanguageIdentifier.Uyghur:
@@ -161,7 +161,7 @@ public sealed partial class AdvancedSettingsPage : Page
         {
             if (!_isInitializing)
             {
-                App.AppendAction(_furiganaToggle.IsOn ? ActionType.FuriganaOn : ActionType.FuriganaOff);
+                App.AppendAction(_furiganaToggle.IsOn ? ActionType.TurnedOnShowFuriganaSettings : ActionType.TurnedOffShowFuriganaSettings);
                 PreferencesManager.Shared.EnableFurigana = _furiganaToggle.IsOn;
             }
         };
@@ -204,8 +204,8 @@ public sealed partial class AdvancedSettingsPage : Page
             if (!_isInitializing)
             {
                 App.AppendAction(_traditionalToSimplifiedToggle.IsOn 
-                    ? ActionType.ConvertTraditionalChineseToSimplifiedOn 
-                    : ActionType.ConvertTraditionalChineseToSimplifiedOff);
+                    ? ActionType.TurnedOnConvertTraditionalToSimplifiedSettings 
+                    : ActionType.TurnedOffConvertTraditionalToSimplifiedSettings);
                 // Mutually exclusive
                 if (_traditionalToSimplifiedToggle.IsOn && _simplifiedToTraditionalToggle != null)
                 {
@@ -229,8 +229,8 @@ public sealed partial class AdvancedSettingsPage : Page
             if (!_isInitializing)
             {
                 App.AppendAction(_simplifiedToTraditionalToggle.IsOn 
-                    ? ActionType.ConvertSimplifiedChineseToTraditionalOn 
-                    : ActionType.ConvertSimplifiedChineseToTraditionalOff);
+                    ? ActionType.TurnedOnConvertSimplifiedToTraditionalSettings 
+                    : ActionType.TurnedOffConvertSimplifiedToTraditionalSettings);
                 // Mutually exclusive
                 if (_simplifiedToTraditionalToggle.IsOn && _traditionalToSimplifiedToggle != null)
                 {
@@ -267,8 +267,8 @@ public sealed partial class AdvancedSettingsPage : Page
             if (!_isInitializing)
             {
                 App.AppendAction(_arabicLetterSplitterToggle.IsOn 
-                    ? ActionType.AlwaysShowArabicLetterSplitterOn 
-                    : ActionType.AlwaysShowArabicLetterSplitterOff);
+                    ? ActionType.TurnedOnAlwaysShowArabicSplitter 
+                    : ActionType.TurnedOffAlwaysShowArabicSplitter);
                 PreferencesManager.Shared.AlwaysShowArabicLetterSplitter = _arabicLetterSplitterToggle.IsOn;
             }
         };
@@ -285,7 +285,7 @@ public sealed partial class AdvancedSettingsPage : Page
             if (_isInitializing) return;
             
             bool isOn = toggle.IsOn;
-            App.AppendAction(isOn ? ActionType.RomanizationOn : ActionType.RomanizationOff, sender: "settings", extra: language);
+            App.AppendAction(isOn ? ActionType.EnabledRomanizationForLanguage : ActionType.DisabledRomanizationForLanguage, sender: "settings", extra: language);
             PreferencesManager.Shared.SetRomanizationEnabled(isOn, language);
         };
         return toggle;
@@ -378,7 +378,7 @@ public sealed partial class AdvancedSettingsPage : Page
             return;
         }
         
-        App.AppendAction(isOn ? ActionType.EnableMultilingualAnalysisOn : ActionType.EnableMultilingualAnalysisOff);
+        App.AppendAction(isOn ? ActionType.TurnedOnMultilingualAnalysisSettings : ActionType.TurnedOffMultilingualAnalysisSettings);
         PreferencesManager.Shared.EnableMultilingualAnalysis = isOn;
 
         if (isOn)

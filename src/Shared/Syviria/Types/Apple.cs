@@ -58,6 +58,10 @@ public enum ActivationMethod {
   /// Analysis was initiated by cycling to the right.
   /// </summary>
   [pbr::OriginalName("RIGHT_CYCLE")] RightCycle = 7,
+  /// <summary>
+  /// Analysis was initiated using a preset, with the paused video to resume afterwards.
+  /// </summary>
+  [pbr::OriginalName("ANALYZE_PRESET_RESUME")] AnalyzePresetResume = 8,
 }
 
 /// <summary>
