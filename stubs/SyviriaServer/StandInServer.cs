@@ -1,0 +1,157 @@
+// Stand-in of Syviria's server, not the product's server. One loopback program answers every address the program
+// calls once SYVIRIA_SERVER points it here; each answer is built from its request.
+using System.Collections.Concurrent;
+using System.Numerics;
+using System.Security.Cryptography;
+using System.Text;
+using App.Messages;
+using Google.Protobuf;
+using Messages;
+
+namespace SyviriaServer;
+
+public static class StandInServer
+{
+    // Leading zero bits the onboarding proof of work must reach.
+    private const int ChallengeDifficulty = 12;
+
+    public static WebApplication Create(string[] args)
+    {
+        var app = WebApplication.CreateSlimBuilder(args).Build();
+        var history = new History();
+        var challenges = new ConcurrentDictionary<string, string>();
+
+        app.MapPost("/analyze", context => Analysis.AnswerAsync(context, history));
+        app.MapPost("/tts", Speech.AnswerAsync);
+
+        // The sign-in link's temporary token for the user's profile and lasting token.
+        app.MapPost("/auth/token", async context =>
+        {
+            var request = Lookup.Parser.ParseFrom(await ReadBodyAsync(context));
+            if (string.IsNullOrEmpty(request.Key))
+            {
+                context.Response.StatusCode = 401;
+                return;
+            }
+            string user = request.Values.FirstOrDefault() ?? new Guid(Hash(request.Key).AsSpan(0, 16)).ToString();
+            var profile = new Document
+            {
+                Name = user,
+                Region = Convert.ToHexStringLower(Hash(request.Key + user)),
+                Owner = $"{user[..8]}@localhost",
+            };
+            await WriteAsync(context, profile);
+        });
+
+        // Onboarding: a proof-of-work challenge for the device, then a token for its solution.
+        app.MapPost("/onboarding/challenge", async context =>
+        {
+            var request = Tag.Parser.ParseFrom(await ReadBodyAsync(context));
+            if (string.IsNullOrEmpty(request.Name))
+            {
+                await WriteAsync(context, new SettingsMessage { Label = "No device id." }, 400);
+                return;
+            }
+            string challenge = Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(16));
+            challenges[challenge] = request.Name;
+            await WriteAsync(context, new RecordMessage { Title = challenge, Index = ChallengeDifficulty });
+        });
+        app.MapPost("/onboarding/token", async context =>
+        {
+            var request = ExtendedRecordMessage.Parser.ParseFrom(await ReadBodyAsync(context));
+            byte[] hash = Hash(request.Kind + request.Timestamp);
+            if (!challenges.TryRemove(new KeyValuePair<string, string>(request.Kind, request.Name)))
+                await WriteAsync(context, new SettingsMessage { Label = "Unknown challenge." }, 400);
+            else if (Convert.ToHexStringLower(hash) != request.Summary || LeadingZeroBits(hash) < ChallengeDifficulty)
+                await WriteAsync(context, new SettingsMessage { Label = "Wrong solution." }, 400);
+            else
+                await WriteAsync(context, new SummaryMessage { Code = Convert.ToHexStringLower(Hash(request.Name + request.Kind)) });
+        });
+
+        app.MapPost("/feedback", async context =>
+        {
+            var request = DeviceRecord.Parser.ParseFrom(await ReadBodyAsync(context));
+            if (string.IsNullOrWhiteSpace(request.Id))
+            {
+                context.Response.StatusCode = 400;
+                return;
+            }
+            app.Logger.LogInformation("Feedback from {Device} ({Platform} {Version}) on {Screen}: {Text}",
+                request.Label, request.Region, request.Version, request.Comment, request.Id);
+        });
+
+        app.MapPost("/delete-history", async context =>
+        {
+            var request = QueryRequest.Parser.ParseFrom(await ReadBodyAsync(context));
+            int deleted = request.Labels.Count > 0 ? history.Delete(request.Labels) : history.Delete(request.Period);
+            app.Logger.LogInformation("Deleted {Count} analyses from the history.", deleted);
+        });
+
+        return app;
+    }
+
+    public static async Task<byte[]> ReadBodyAsync(HttpContext context)
+    {
+        using var body = new MemoryStream();
+        await context.Request.Body.CopyToAsync(body, context.RequestAborted);
+        return body.ToArray();
+    }
+
+    /// <summary>
+    /// An error answer as the program reads it: the status and an X-Error header holding a base64 Envelope3.
+    /// </summary>
+    public static void SetError(HttpContext context, int status, string header, string body)
+    {
+        context.Response.StatusCode = status;
+        context.Response.Headers["X-Error"] = new Envelope3 { Name = header, Category = body }.ToByteString().ToBase64();
+    }
+
+    private static async Task WriteAsync(HttpContext context, IMessage message, int status = 200)
+    {
+        context.Response.StatusCode = status;
+        context.Response.ContentType = "application/x-protobuf";
+        await context.Response.Body.WriteAsync(message.ToByteArray(), context.RequestAborted);
+    }
+
+    private static byte[] Hash(string text) => SHA256.HashData(Encoding.UTF8.GetBytes(text));
+
+    private static int LeadingZeroBits(byte[] hash)
+    {
+        int bits = 0;
+        foreach (byte b in hash)
+        {
+            if (b != 0) return bits + BitOperations.LeadingZeroCount((uint)b) - 24;
+            bits += 8;
+        }
+        return bits;
+    }
+}
+
+/// <summary>
+/// The analyses answered, by request id, as far as deleting history needs them.
+/// </summary>
+public class History
+{
+    private readonly ConcurrentDictionary<string, DateTimeOffset> _analyses = new();
+
+    public void Add(string requestId) => _analyses[requestId] = DateTimeOffset.UtcNow;
+
+    public int Delete(IEnumerable<string> requestIds) => requestIds.Count(id => _analyses.TryRemove(id, out _));
+
+    public int Delete(QueryRequest.TimeRanges.TimePeriod period)
+    {
+        TimeSpan? age = period switch
+        {
+            QueryRequest.TimeRanges.TimePeriod.PastHour => TimeSpan.FromHours(1),
+            QueryRequest.TimeRanges.TimePeriod.PastDay => TimeSpan.FromDays(1),
+            QueryRequest.TimeRanges.TimePeriod.PastWeek => TimeSpan.FromDays(7),
+            QueryRequest.TimeRanges.TimePeriod.PastMonth => TimeSpan.FromDays(30),
+            QueryRequest.TimeRanges.TimePeriod.PastYear => TimeSpan.FromDays(365),
+            QueryRequest.TimeRanges.TimePeriod.AllTime => TimeSpan.MaxValue,
+            _ => null,
+        };
+        if (age == null) return 0;
+        var since = age == TimeSpan.MaxValue ? DateTimeOffset.MinValue : DateTimeOffset.UtcNow - age.Value;
+        return Delete(_analyses.Where(a => a.Value >= since).Select(a => a.Key).ToList());
+    }
+}
