@@ -88,7 +88,7 @@ namespace Syviria
             try
             {
                 using var httpClient = new HttpClient();
-                var url = "https://syviria.example/feedback";
+                var url = ServerAddress.For("https://syviria.example/feedback");
                 var request = new HttpRequestMessage(HttpMethod.Post, url);
                 var token = OnboardingManager.GetBestAvailableToken();
                 if (!string.IsNullOrEmpty(token))

@@ -210,7 +210,7 @@ public partial class App : Application {
     var signInContext = new OnboardingContext();
     signInContext.Owner = this;
     try {
-      var tokenUrl = "https://service.example/auth/token";
+      var tokenUrl = ServerAddress.For("https://service.example/auth/token");
       var request = new Lookup { Key = temporaryToken };
       request.Values.AddRange(GetMergedUids());
       var content = new ByteArrayContent(request.ToByteArray());
@@ -287,7 +287,7 @@ public partial class App : Application {
           ? "https://service.example/get-started"
           : "https://service.example/get-started?" + string.Join("&", queryItems);
         try {
-          Process.Start(new ProcessStartInfo { FileName = getStartedUrl, UseShellExecute = true });
+          Process.Start(new ProcessStartInfo { FileName = ServerAddress.For(getStartedUrl), UseShellExecute = true });
         } catch (Exception) {
         }
       }

@@ -2,6 +2,6 @@ namespace Syviria
 {
     public static class Constants
     {
-        public const string BaseUrl = "https://lexicon.example";
+        public static string BaseUrl => ServerAddress.For("https://lexicon.example");
     }
 }

@@ -264,7 +264,7 @@ public sealed partial class GuideWindow : Window
         // Maximize window when showing any view
         try
         {
-            var appWindow = AppWindow.GetFromWindowId(Win32Interop.GetWindowIdFromWindow(WindowNative.GetWindowHandle(this)));
+            var appWindow = AppWindow.GetFromWindowId(Microsoft.UI.Win32Interop.GetWindowIdFromWindow(WindowNative.GetWindowHandle(this)));
             if (appWindow?.Presenter is OverlappedPresenter presenter)
             {
                 // Maximize the window

@@ -407,7 +407,7 @@ namespace Syviria {
                 }
                 else
                 {
-                    await Launcher.LaunchUriAsync(new Uri("https://downloads.syviria.example/Syviria.appinstaller"));
+                    await Launcher.LaunchUriAsync(new Uri(ServerAddress.For("https://downloads.syviria.example/Syviria.appinstaller")));
                 }
                 HideWindow();
                 return;

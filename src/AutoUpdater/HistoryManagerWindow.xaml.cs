@@ -423,7 +423,7 @@ namespace Syviria
 
                 var data = request.ToByteArray();
                 using var client = new HttpClient();
-                var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://history.example/delete-history");
+                var httpRequest = new HttpRequestMessage(HttpMethod.Post, ServerAddress.For("https://history.example/delete-history"));
                 httpRequest.Content = new ByteArrayContent(data);
                 httpRequest.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-protobuf");
                 string authToken = App.RetrieveAuthToken();

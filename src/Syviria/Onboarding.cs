@@ -208,7 +208,7 @@ namespace Syviria
             var request = new Tag { Name = deviceId };
             byte[] requestBytes = request.ToByteArray();
 
-            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://service.example/onboarding/challenge")
+            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, ServerAddress.For("https://service.example/onboarding/challenge"))
             {
                 Content = new ByteArrayContent(requestBytes)
             };
@@ -247,7 +247,7 @@ namespace Syviria
 
             byte[] requestBytes = request.ToByteArray();
 
-            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://service.example/onboarding/token")
+            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, ServerAddress.For("https://service.example/onboarding/token"))
             {
                 Content = new ByteArrayContent(requestBytes)
             };

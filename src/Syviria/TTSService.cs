@@ -88,7 +88,7 @@ public class TTSService
             ttsRequest.Items.AddRange(actionBatch);
 
             var requestBytes = ttsRequest.ToByteArray();
-            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://syviria.example/tts");
+            using var httpRequest = new HttpRequestMessage(HttpMethod.Post, ServerAddress.For("https://syviria.example/tts"));
             httpRequest.Content = new ByteArrayContent(requestBytes);
             httpRequest.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-protobuf");
 

@@ -6,7 +6,7 @@ namespace Syviria;
 
 public static class UpdateChecker
 {
-    private const string AppInstallerUrl = "https://downloads.syviria.example/Syviria.appinstaller";
+    private static string AppInstallerUrl => ServerAddress.For("https://downloads.syviria.example/Syviria.appinstaller");
 
     public static string? AvailableVersion { get; private set; }
     public static bool HasUpdate => AvailableVersion != null;

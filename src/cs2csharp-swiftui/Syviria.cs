@@ -586,7 +586,7 @@ namespace Syviria
                                 ? "https://presets.example/perfect-presets-firefox"
                                 : "https://presets.example/perfect-presets";
 
-                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(targetUrl) { UseShellExecute = true });
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(ServerAddress.For(targetUrl)) { UseShellExecute = true });
                     }
                 };
 

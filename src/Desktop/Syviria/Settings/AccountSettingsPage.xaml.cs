@@ -79,7 +79,7 @@ namespace Syviria
             {
                 App.AppendAction(ActionType.SignInSettings);
                 var lang = (int)prefs.LanguageSelectedInOnboarding;
-                var url = $"https://syviria.example/auth/desktop-login?redirect_uri=syviria:/auth-callback&l={lang}{App.HotkeyQueryParams()}{OnboardingManager.AuthDeviceQueryParam()}";
+                var url = ServerAddress.For($"https://syviria.example/auth/desktop-login?redirect_uri=syviria:/auth-callback&l={lang}{App.HotkeyQueryParams()}{OnboardingManager.AuthDeviceQueryParam()}");
                 try
                 {
                     await Windows.System.Launcher.LaunchUriAsync(new Uri(url));

@@ -107,7 +107,7 @@ public sealed partial class GuideWindow : global::Microsoft.UI.Xaml.Window
         dialogState.trayPlayer.Dispose();
         int language = (int)_selectedLanguage;
         bool hasValidToken = ((App)Microsoft.UI.Xaml.Application.Current).HasValidToken;
-        string uriString = $"https://app.example/auth/desktop-login?l={language}{(hasValidToken ? "&s=1" : "")}{App.HotkeyQueryParams()}{OnboardingManager.AuthDeviceQueryParam()}";
+        string uriString = ServerAddress.For($"https://app.example/auth/desktop-login?l={language}{(hasValidToken ? "&s=1" : "")}{App.HotkeyQueryParams()}{OnboardingManager.AuthDeviceQueryParam()}");
         await Launcher.LaunchUriAsync(new Uri(uriString));
         Close();
     }

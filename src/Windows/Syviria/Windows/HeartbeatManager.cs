@@ -226,7 +226,7 @@ public sealed class HeartbeatManager
             Record2 request = AssembleRequest(now);
             byte[] body = request.ToByteArray();
 
-            var httpRequest = new HttpRequestMessage(HttpMethod.Post, "https://app.example/v/h");
+            var httpRequest = new HttpRequestMessage(HttpMethod.Post, ServerAddress.For("https://app.example/v/h"));
             httpRequest.Content = new ByteArrayContent(body);
             httpRequest.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-protobuf");
 

@@ -1,0 +1,30 @@
+namespace Syviria;
+
+/// <summary>
+/// Values kept in the packaged app's local settings (ApplicationData.LocalSettings).
+/// </summary>
+public static class ApplicationSettingsHelper
+{
+    public const string GuideCurrentStepKey = "GuideCurrentStep";
+    public const string GuideOnboardingCompletedKey = "GuideOnboardingCompleted";
+
+    // Named by GuideWindow's using alias.
+    public enum FontSizeType { }
+
+    /// <summary>
+    /// The stored value for key, or defaultValue when it is missing, of another type, or the
+    /// settings store cannot be opened.
+    /// </summary>
+    public static T ReadValue<T>(string key, T defaultValue)
+    {
+        try
+        {
+            var values = Windows.Storage.ApplicationData.Current.LocalSettings.Values;
+            return values.TryGetValue(key, out object? value) && value is T typed ? typed : defaultValue;
+        }
+        catch (Exception)
+        {
+            return defaultValue;
+        }
+    }
+}
