@@ -25,7 +25,7 @@ namespace Syviria
             WinRT.ComWrappersSupport.InitializeComWrappers();
             
             // 如果启用了遥测功能，在启动 WinUI 应用之前初始化 Sentry
-            if (ConfigManager.Shared.Config?.EnableTelemetry == true)
+            if (ConfigManager.Shared.Config?.Enabled == true)
             {
                 SentrySdk.Init(options =>
                 {

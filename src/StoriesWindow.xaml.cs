@@ -216,7 +216,7 @@ public sealed partial class GuideWindow : Window
 
 		var currentImagePath = images[_currentImageIndex];
 		var imagePrefix = System.IO.Path.GetFileNameWithoutExtension(currentImagePath);
-		var region = ConfigManager.Shared.Config.S.FirstOrDefault(r => r.Name == imagePrefix);
+		var region = ConfigManager.Shared.Config.Frames.FirstOrDefault(r => r.Name == imagePrefix);
 		if (region == null) return;
 
 		// Wait a tiny bit for layout
@@ -372,7 +372,7 @@ public sealed partial class GuideWindow : Window
 		UpdateScreenTextRegions();
 
 		var prefix = System.IO.Path.GetFileNameWithoutExtension(path);
-		var region = ConfigManager.Shared.Config.S.FirstOrDefault(r => r.Name == prefix);
+		var region = ConfigManager.Shared.Config.Frames.FirstOrDefault(r => r.Name == prefix);
 		if (region != null)
 		{
 			_selectedRect = new System.Drawing.RectangleF((float)region.Pitch, (float)region.Speed, (float)region.Roll, (float)region.Yaw);

@@ -202,7 +202,7 @@ namespace Syviria
             var imgList = GetEffectiveImages();
             if (_currentImageIndex >= imgList.Count) return;
             var imageName = Path.GetFileNameWithoutExtension(imgList[_currentImageIndex]);
-            var region = ConfigManager.Shared.Config.S.FirstOrDefault(r => r.Name == imageName);
+            var region = ConfigManager.Shared.Config.Frames.FirstOrDefault(r => r.Name == imageName);
             if (region == null) return;
 
             double imgLeft = _cachedImageX, imgTop = _cachedImageY;

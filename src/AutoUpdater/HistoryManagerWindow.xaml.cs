@@ -438,7 +438,7 @@ namespace Syviria
         {
             LanguageIdentifier targetLang = (LanguageIdentifier)languageIdentifier;
             LanguageIdentifier appLang = PreferencesManager.Shared.AppLanguage;
-            return LocalizationManager.Shared.LocLanguage(targetLang, appLang);
+            return LocalizationManager.Shared.LocLanguage(targetLang);
         }
     }
 }

@@ -286,7 +286,7 @@ namespace Syviria
             }
             else
             {
-                var chineseIndicators = ConfigManager.Shared.Config?.ChineseIndicatorStrings;
+                var chineseIndicators = ConfigManager.Shared.Config?.Tags;
                 bool hasChineseIndicator = false;
                 if (chineseIndicators != null)
                 {
@@ -311,7 +311,7 @@ namespace Syviria
 
                 if (language == LanguageIdentifier.Unknown)
                 {
-                    var fallbackChineseIndicators = ConfigManager.Shared.Config?.ChineseFallbackIndicatorStrings;
+                    var fallbackChineseIndicators = ConfigManager.Shared.Config?.Summaries;
                     if (fallbackChineseIndicators != null)
                     {
                         foreach (string indicator in fallbackChineseIndicators)
@@ -331,7 +331,7 @@ namespace Syviria
 
                 if (language == LanguageIdentifier.Unknown)
                 {
-                    var japaneseIndicators = ConfigManager.Shared.Config?.JapaneseIndicatorStrings;
+                    var japaneseIndicators = ConfigManager.Shared.Config?.Aliases;
                     if (japaneseIndicators != null)
                     {
                         foreach (string indicator in japaneseIndicators)

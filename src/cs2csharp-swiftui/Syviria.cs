@@ -440,7 +440,7 @@ namespace Syviria
             {
                 return null;
             }
-            if (!ConfigManager.Shared.Config.PerfectPresetBrowsers.Contains(browserType))
+            if (!ConfigManager.Shared.Config.Badges.Contains(browserType))
             {
                 return null;
             }

@@ -206,7 +206,7 @@ namespace Syviria
             };
             LogoMenuFlyout.Items.Add(multilingualItem);
 
-            var supportedLanguages = ConfigManager.Shared.Config?.Z;
+            var supportedLanguages = ConfigManager.Shared.Config?.Kinds;
 
             if (supportedLanguages != null && _currentSourceLanguage != LanguageIdentifier.Japanese &&
                 supportedLanguages.Contains(_currentSourceLanguage))

@@ -164,7 +164,7 @@ public class AnalysisDatabase
         var count = 0;
         var totalHeaders = 0;
 
-        var skippedSections = ConfigManager.Shared.Config?.s;
+        var skippedSections = ConfigManager.Shared.Config?.Labels;
 
         foreach (var line in lines)
         {

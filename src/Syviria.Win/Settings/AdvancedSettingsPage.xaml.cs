@@ -76,7 +76,7 @@ public sealed partial class AdvancedSettingsPage : Page
 
         foreach (var lang in options)
         {
-            var title = loc.LocLanguage(lang, withFlag: false);
+            var title = loc.LocLanguage(lang, includeFlagImoji: false);
             if (string.IsNullOrEmpty(title)) title = lang.ToString();
             
             _langSpecificIds.Add(lang);

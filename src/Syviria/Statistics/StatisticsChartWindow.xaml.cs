@@ -220,7 +220,7 @@ namespace Syviria
             {
                 var language = (LanguageIdentifier)_languageIdentifier;
                 var currentSystemLanguage = PreferencesManager.Shared.AppLanguage;
-                var languageName = LocalizationManager.Shared.LocLanguage(language, currentSystemLanguage, includeFlagImoji: false, includeEnglishNameTranslation: false);
+                var languageName = LocalizationManager.Shared.LocLanguage(language, includeFlagImoji: false, includeEnglishNameTranslation: false);
                 HeaderTitle.Text = $"{HeaderTitle.Text} - {languageName}";
             }
         }

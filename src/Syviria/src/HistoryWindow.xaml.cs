@@ -855,7 +855,7 @@ public sealed partial class HistoryWindow : Window, INotifyPropertyChanged
         };
 
         // Analysis Content (markdown)
-        bool shouldApplyRTL = ConfigManager.Shared.Config.RightToLeftLanguages.Contains((LanguageIdentifier)analysis.ResponseLanguageIdentifier);
+        bool shouldApplyRTL = ConfigManager.Shared.Config.Layers.Contains((LanguageIdentifier)analysis.ResponseLanguageIdentifier);
 
         var analysisMarkdown = new CommunityToolkit.WinUI.UI.Controls.MarkdownTextBlock
         {
@@ -876,7 +876,7 @@ public sealed partial class HistoryWindow : Window, INotifyPropertyChanged
         // Find language by identifier
         var language = (LanguageIdentifier)languageIdentifier;
         var interfaceLanguage = PreferencesManager.Shared.AppLanguage;
-        return LocalizationManager.Shared.LocLanguage(language, interfaceLanguage);
+        return LocalizationManager.Shared.LocLanguage(language);
     }
 
     private string GetLanguageName(string languageCode, int languageIdentifier)

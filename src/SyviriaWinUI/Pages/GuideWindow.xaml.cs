@@ -74,7 +74,7 @@ namespace Syviria
             if (imageIndex >= images.Count) return null;
 
             string imageName = System.IO.Path.GetFileNameWithoutExtension(images[imageIndex]);
-            var regions = ConfigManager.Shared.Config.S;
+            var regions = ConfigManager.Shared.Config.Frames;
             DebugLog.Log($"[Guide] Looking up \"{imageName}\" in {regions.Count} config regions");
             var region = regions.FirstOrDefault(r => r.Name == imageName);
             if (region == null)

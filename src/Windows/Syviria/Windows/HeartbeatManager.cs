@@ -296,7 +296,7 @@ public sealed class HeartbeatManager
             Location           = Environment.OSVersion.Version.Build >= 22000 ? "Windows 11" : "Windows 10",
             Website            = Environment.OSVersion.Version.ToString(),
             Biography          = System.Runtime.InteropServices.RuntimeInformation.OSArchitecture.ToString().ToLower(),
-            Timestamp          = ConfigManager.Shared.Config?.AppConfigVersion ?? 0,
+            Timestamp          = ConfigManager.Shared.Config?.Id ?? 0,
             Kind               = prefs.AppLanguage,
             Token              = _cachedTheme,
             Visible            = prefs.HasCompletedOnboarding,
@@ -363,7 +363,7 @@ public sealed class HeartbeatManager
         {
             var ack = LogEntry.Parser.ParseFrom(responseData);
             long latest = ack.Version;
-            int cached  = ConfigManager.Shared.Config?.AppConfigVersion ?? 0;
+            int cached  = ConfigManager.Shared.Config?.Id ?? 0;
             if (latest > cached)
                 _ = ConfigManager.Shared.DownloadConfigAsync((int)latest);
         }
