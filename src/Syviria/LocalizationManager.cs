@@ -12,6 +12,7 @@ public sealed class LocalizationManager
 {
     public static readonly LocalizationManager Shared = new();
 
+    private readonly object _lock = new();
     private Snapshot? _indexedConfig;
     private Dictionary<(LanguageIdentifier, MessageKey), string> _translations = new();
 
@@ -77,7 +78,7 @@ public sealed class LocalizationManager
     internal string Translate(LanguageIdentifier language, MessageKey key, string english)
     {
         var config = ConfigManager.Shared.Config;
-        lock (this)
+        lock (_lock)
         {
             if (!ReferenceEquals(config, _indexedConfig))
             {
