@@ -114,9 +114,12 @@ public static class Analysis
             .Where(b => b.Languages != null)
             .ToList();
         var scripts = blocks.GroupBy(b => b.Script).OrderByDescending(g => g.Count()).Select(g => g.Key).ToList();
-        // Kana anywhere makes Han text Japanese.
-        if (scripts.Contains(ScriptIdentifier.Japanese) && scripts.Remove(ScriptIdentifier.GeneralChinese))
+        // Kana anywhere makes the text Japanese, its Han included.
+        if (scripts.Remove(ScriptIdentifier.Japanese))
+        {
+            scripts.Remove(ScriptIdentifier.GeneralChinese);
             scripts.Insert(0, ScriptIdentifier.Japanese);
+        }
 
         var languages = scripts.SelectMany(s => Blocks.First(b => b.Script == s).Languages).Distinct().ToList();
         if (request.Kind != LanguageIdentifier.Unknown)

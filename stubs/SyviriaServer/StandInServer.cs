@@ -68,6 +68,17 @@ public static class StandInServer
                 await WriteAsync(context, new SummaryMessage { Code = Convert.ToHexStringLower(Hash(request.Name + request.Kind)) });
         });
 
+        // The config is the program's own shipped default; the heartbeat answers with its version.
+        var config = Snapshot.Parser.ParseFrom(File.ReadAllBytes(Path.Combine(AppContext.BaseDirectory, "Config", "DefaultConfig.pb")));
+        app.MapPost("/v/h", async context =>
+        {
+            Record2.Parser.ParseFrom(await ReadBodyAsync(context));
+            await WriteAsync(context, new LogEntry { Version = config.Id });
+        });
+        app.MapGet("/v/c", (int v) => v == config.Id
+            ? Results.Bytes(config.ToByteArray(), "application/x-protobuf")
+            : Results.NotFound());
+
         app.MapPost("/feedback", async context =>
         {
             var request = DeviceRecord.Parser.ParseFrom(await ReadBodyAsync(context));

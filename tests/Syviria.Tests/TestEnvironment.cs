@@ -53,6 +53,6 @@ internal sealed class LocalServer : IDisposable
     public void Dispose() => _listener.Close();
 }
 
-// Tests that point the server setting at a LocalServer run one at a time.
+// Tests that point the server setting at a LocalServer or the stand-in server run one at a time.
 [CollectionDefinition("Server setting")]
-public class ServerSettingCollection { }
+public class ServerSettingCollection : ICollectionFixture<StandInServerFixture> { }
