@@ -16,7 +16,7 @@ public sealed class StandInServerFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        _app = server::SyviriaServer.StandInServer.Create(new[] { "--urls", "http://127.0.0.1:0" });
+        _app = server::SyviriaServer.StandInServer.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default", "Warning" });
         await _app.StartAsync();
         Address = _app.Urls.First();
     }
