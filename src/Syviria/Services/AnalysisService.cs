@@ -107,9 +107,9 @@ public class AnalysisService
 
             await ReadStreamAsync(response, token);
         }
-        catch (OperationCanceledException)
+        catch (OperationCanceledException) when (token.IsCancellationRequested)
         {
-            // Cancelled: a newer request or the window took over.
+            // Cancelled: a newer request or the window took over. (A timeout is an error, below.)
         }
         catch (HttpRequestException ex) when (ex.InnerException is System.Net.Sockets.SocketException)
         {
