@@ -25,11 +25,13 @@ namespace Tesseract
             {
                 throw new FileNotFoundException("Failed to initialise tesseract engine: language data not found.", trainedData);
             }
+            // One thread per engine, as with Tesseract: OCRProcessor runs its engines side by side.
             _ocr.InitModels(
                 Path.Combine(ModelDirectory, RapidOcr.DefaultDetModelPath),
                 Path.Combine(ModelDirectory, RapidOcr.DefaultClsModelPath),
                 Path.Combine(ModelDirectory, RapidOcr.DefaultRecModelPath),
-                Path.Combine(ModelDirectory, RapidOcr.DefaultKeysFilePath));
+                Path.Combine(ModelDirectory, RapidOcr.DefaultKeysFilePath),
+                numThread: 1);
         }
 
         public Page Process(Pix image) => new(_ocr.Detect(image.Bitmap, RapidOcrOptions.Default));
