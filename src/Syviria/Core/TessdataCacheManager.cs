@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using App.Messages;
 
 namespace Syviria
@@ -80,7 +79,7 @@ namespace Syviria
         {
             try
             {
-                var bytes = await Http.GetByteArrayAsync(DownloadBaseUrl + StoredName(filename));
+                var bytes = await Http.GetByteArrayAsync(ServerAddress.For(DownloadBaseUrl + StoredName(filename)));
                 var partial = path + ".part";
                 await File.WriteAllBytesAsync(partial, bytes);
                 File.Move(partial, path, overwrite: true);
@@ -88,7 +87,7 @@ namespace Syviria
             }
             catch (Exception ex)
             {
-                Debug.WriteLine($"Download of {filename} failed: {ex.Message}");
+                DebugLog.Log($"[Tessdata] Download of {filename} failed: {ex.Message}");
                 lock (_requested)
                 {
                     _requested.Remove(filename);
