@@ -14,6 +14,7 @@ public class ConfigManagerTests
         var config = ConfigManager.Shared;
         Assert.True(config.CurrentVersion >= 1);
         Assert.Contains(config.SupportedLanguages, l => l.Kind == LanguageIdentifier.Japanese && l.Title == "Japanese");
+        Assert.All(config.SupportedLanguages, l => Assert.True(l.Owner != "" && l.Footer != "" && l.Entries.Count > 0, l.Title));
         Assert.NotEmpty(config.Config.Frames);
         Assert.NotEmpty(config.PerfectPresetQueries);
         Assert.NotEmpty(config.OcrConfig!.Links);
