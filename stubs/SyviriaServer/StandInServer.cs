@@ -4,6 +4,8 @@ using System.Collections.Concurrent;
 using System.Numerics;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
+using System.Xml.Linq;
 using App.Messages;
 using Google.Protobuf;
 using Messages;
@@ -78,6 +80,39 @@ public static class StandInServer
         app.MapGet("/v/c", (int v) => v == config.Id
             ? Results.Bytes(config.ToByteArray(), "application/x-protobuf")
             : Results.NotFound());
+
+        // OCR model files by name: RapidOCR's from its package; Tesseract's (TesseractModelConfig names them by script
+        // number and model, e.g. 1x.traineddata) the script's data from a folder on this machine (--tessdata; Debian's
+        // tesseract-ocr-script-* packages put Latin.traineddata, HanS.traineddata, ... in /usr/share/tesseract-ocr/5/tessdata).
+        string tessdata = app.Configuration["tessdata"] ?? "/usr/share/tesseract-ocr/5/tessdata";
+        app.MapGet("/tessdata/{name}", (string name) =>
+        {
+            var tesseract = Regex.Match(name, @"^(\d+)[xy]\.traineddata$");
+            string path = !tesseract.Success ? Path.Combine(AppContext.BaseDirectory, "models", "v5", Path.GetFileName(name))
+                : Path.Combine(tessdata, (ScriptIdentifier)int.Parse(tesseract.Groups[1].Value) switch
+                {
+                    ScriptIdentifier.SimplifiedChinese => "HanS",
+                    ScriptIdentifier.TraditionalChinese => "HanT",
+                    ScriptIdentifier.CanadianAboriginal => "Canadian_Aboriginal",
+                    var script => script.ToString(),
+                } + ".traineddata");
+            return File.Exists(path) ? Results.File(path, "application/octet-stream") : Results.NotFound();
+        });
+
+        // The update check: an App Installer file naming the program's own package, so it is up to date.
+        var identity = XDocument.Load(Path.Combine(AppContext.BaseDirectory, "Package.appxmanifest")).Root!
+            .Element(XName.Get("Identity", "http://schemas.microsoft.com/appx/manifest/foundation/windows10"))!;
+        app.MapGet("/Syviria.appinstaller", (HttpRequest request) =>
+        {
+            XNamespace ai = "http://schemas.microsoft.com/appx/appinstaller/2018";
+            string origin = $"{request.Scheme}://{request.Host}";
+            var file = new XElement(ai + "AppInstaller",
+                new XAttribute("Uri", origin + request.Path), new XAttribute("Version", identity.Attribute("Version")!.Value),
+                new XElement(ai + "MainPackage",
+                    identity.Attribute("Name"), identity.Attribute("Publisher"), identity.Attribute("Version"),
+                    new XAttribute("ProcessorArchitecture", "x64"), new XAttribute("Uri", origin + "/Syviria.msix")));
+            return Results.Text(file.ToString(), "application/appinstaller");
+        });
 
         app.MapPost("/feedback", async context =>
         {
