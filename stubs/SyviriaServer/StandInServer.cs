@@ -40,7 +40,7 @@ public static class StandInServer
             {
                 Name = user,
                 Region = Convert.ToHexStringLower(Hash(request.Key + user)),
-                Owner = $"{user[..8]}@localhost",
+                Owner = $"{user}@localhost",
             };
             await WriteAsync(context, profile);
         });
