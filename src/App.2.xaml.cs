@@ -19,7 +19,6 @@ using System.Runtime.InteropServices;
 using System.Text.Json;
 using Windows.Foundation;
 using WinRT.Interop;
-using ColorCode.Common;
 using NAudio.Wave;
 using Concentus.Structs;
 using SkiaSharp;
@@ -281,7 +280,7 @@ namespace Syviria
         }
 
         private static string RapidOcrCjkRecPath => TessdataCacheManager.Shared.PathFor("ch_PP-OCRv5_rec_mobile.onnx");
-        private static readonly string _rapidOcrCjkDictPath = Path.Combine(AppContext.BaseDirectory, "models", "v5", "ppocrv5_dict.txt");
+        private static string _rapidOcrCjkDictPath => TessdataCacheManager.Shared.PathFor("ppocrv5_dict.txt");
 
         private void BuildRapidOcrLatin()
         {
@@ -291,7 +290,7 @@ namespace Syviria
                 var defaultModelDir = Path.Combine(AppContext.BaseDirectory, "models", "v5");
                 var detModelPath = tessCache.PathFor("ch_PP-OCRv5_mobile_det.onnx");
                 var recModelPath = tessCache.PathFor("latin_PP-OCRv5_rec_mobile_infer.onnx");
-                var clsModelPath = Path.Combine(defaultModelDir, "ch_ppocr_mobile_v2.0_cls_infer.onnx");
+                var clsModelPath = Path.Combine(defaultModelDir, "ch_PP-LCNet_x0_25_textline_ori_cls_mobile.onnx");
                 var dictPath = Path.Combine(defaultModelDir, "ppocrv5_latin_dict.txt");
                 if (!File.Exists(detModelPath) || !File.Exists(recModelPath))
                 {
@@ -315,7 +314,7 @@ namespace Syviria
             {
                 var defaultModelDir = Path.Combine(AppContext.BaseDirectory, "models", "v5");
                 var detModelPath = TessdataCacheManager.Shared.PathFor("ch_PP-OCRv5_mobile_det.onnx");
-                var clsModelPath = Path.Combine(defaultModelDir, "ch_ppocr_mobile_v2.0_cls_infer.onnx");
+                var clsModelPath = Path.Combine(defaultModelDir, "ch_PP-LCNet_x0_25_textline_ori_cls_mobile.onnx");
                 if (!File.Exists(detModelPath) || !File.Exists(RapidOcrCjkRecPath))
                 {
                     return;
@@ -575,7 +574,7 @@ namespace Syviria
             });
         }
 
-        private static bool LanguageFamilyAlreadyPresent(LanguageIdentifier lang, List<LanguageIdentifier> existing)
+        internal static bool LanguageFamilyAlreadyPresent(LanguageIdentifier lang, List<LanguageIdentifier> existing)
         {
             if (SpanishFamily.Contains(lang))
             {
@@ -637,7 +636,7 @@ namespace Syviria
             return (detected, primary);
         }
 
-        private static LanguageIdentifier TryMatchLanguageCode(string langTag, Dictionary<string, LanguageIdentifier> codeToId)
+        internal static LanguageIdentifier TryMatchLanguageCode(string langTag, Dictionary<string, LanguageIdentifier> codeToId)
         {
             if (codeToId.TryGetValue(langTag, out var exact))
             {

@@ -30,6 +30,25 @@ namespace Syviria
 
         private nint WndProc(nint hWnd, uint msg, nint wParam, nint lParam, nint idSubclass, nint dwRefData)
         {
+            if (msg == WmHotkey)
+            {
+                // The hotkey's virtual key is in the high word of lParam.
+                _lastKeyVk = (int)(((long)lParam >> 16) & 0xFFFF);
+                _tapTapTimer.Restart();
+                switch (wParam.ToInt32())
+                {
+                    case HOTKEY_ID_SELECTED_TEXT:
+                        _ = HandleHotkeyAsync();
+                        return IntPtr.Zero;
+                    case HOTKEY_ID_CAPTURE:
+                        _ = HandleCaptureHotkeyAsync();
+                        return IntPtr.Zero;
+                    case HOTKEY_ID_PRESET:
+                        _ = HandlePresetHotkeyAsync();
+                        return IntPtr.Zero;
+                }
+            }
+
             if (msg == WmHotkey && wParam.ToInt32() == HOTKEY_ID_CREATE_PRESET)
             {
                 if (_presetNameWindow != null)
@@ -188,7 +207,7 @@ namespace Syviria
             return false;
         }
 
-        private static bool HasNoVisibleText(string text)
+        internal static bool HasNoVisibleText(string text)
         {
             if (string.IsNullOrWhiteSpace(text))
             {
@@ -214,7 +233,7 @@ namespace Syviria
         }
 
         // U+FFFC marks embedded objects; drop it, keeping a space between words it separated.
-        private static string StripEmbeddedObjectPlaceholders(string text)
+        internal static string StripEmbeddedObjectPlaceholders(string text)
         {
             if (text == null || text.IndexOf('\uFFFC') < 0)
             {
@@ -731,7 +750,7 @@ namespace Syviria
 
         // Runs every local OCR engine at once; the first result set that settles
         // the race wins, otherwise Latin, then fallback results are weighed in turn.
-        private async Task<LocalOcrOutput> RunLocalOcrAsync(byte[] imageBytes, ProbeRegion probeRegion = ProbeRegion.Single)
+        internal async Task<LocalOcrOutput> RunLocalOcrAsync(byte[] imageBytes, ProbeRegion probeRegion = ProbeRegion.Single)
         {
             var request = new OcrRequestContext();
             request.imageBytes = imageBytes;

@@ -9,7 +9,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Microsoft.Windows.Storage;
-using Syviria.Helpers;
 using Windows.Foundation;
 using Windows.Media.Core;
 using Windows.Media.Playback;

@@ -18,7 +18,6 @@ using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Microsoft.Win32;
 using WinRT.Interop;
-using ColorCode;
 using SkiaSharp;
 using Windows.System;
 using Windows.Graphics;
@@ -55,7 +54,7 @@ public sealed partial class GuideWindow : Window
     private async void TryCaptureAnotherExample_Click(object sender, RoutedEventArgs e)
     {
         _isShowingCapturedTextActionButtons = false;
-        AppendAction(ActionType.TryAnotherExampleCapturedText, currentImageIndex: _currentImageIndex + 1);
+        AppendAction(ActionType.TryAnotherExampleCapturedText, num: _currentImageIndex + 1);
         _currentImageIndex++;
         
         CapturedTextFeatureAnywhereText.Visibility = Visibility.Collapsed;

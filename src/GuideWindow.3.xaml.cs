@@ -5,18 +5,12 @@ using System.Drawing;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
-using Syviria.Helpers;
-using Syviria.OCR;
-using Syviria.Services;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Navigation;
 using Microsoft.UI.Xaml.Media.Animation;
-using Syviria.Services.CloudTranslation;
-using Syviria.Services.PopupWindow;
-using Syviria.Services.LocalTranslation;
 using Windows.ApplicationModel;
 using Windows.ApplicationModel.DataTransfer;
 using Windows.Storage;
@@ -25,9 +19,7 @@ using Windows.System;
 using Windows.UI;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Windows.Foundation;
-using Syviria.Localization;
 using Messages;
-using static Syviria.Services.PreferencesManager;
 
 #nullable enable
 

@@ -19,7 +19,6 @@ using Windows.UI.Core;
 using WinRT.Interop;
 using Microsoft.UI.Windowing;
 using Messages;
-using Tesseract = Syviria.TesseractOcrIntegration;
 
 namespace Syviria
 {
@@ -35,13 +34,6 @@ namespace Syviria
 
         [DllImport("user32.dll")]
         private static extern bool ClientToScreen(IntPtr hWnd, ref POINT lpPoint);
-
-        [StructLayout(LayoutKind.Sequential)]
-        private struct POINT
-        {
-            public int X;
-            public int Y;
-        }
 
         [DllImport("user32.dll")]
         private static extern short GetAsyncKeyState(int vKey);

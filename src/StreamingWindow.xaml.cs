@@ -19,9 +19,9 @@ namespace Syviria
     {
         private void ShowFuriganaTitle(string text)
         {
-            var generator = global::FuriganaKit.Generator.Shared;
+            var generator = global::Syviria.FuriganaKit.Generator.Shared;
             var mappings = generator.GenerateFurigana(text);
-            var elements = global::FuriganaKit.ParseTextForWrapping(text, mappings);
+            var elements = global::Syviria.FuriganaKit.ParseTextForWrapping(text, mappings);
 
             FuriganaTitlePanel.Children.Clear();
 

@@ -19,6 +19,7 @@ namespace Messages
         private readonly RepeatedField<string> exclusions_ = new RepeatedField<string>();
         private readonly RepeatedField<string> sources_ = new RepeatedField<string>();
         private readonly RepeatedField<string> targets_ = new RepeatedField<string>();
+        private MessageKey phase_ = MessageKey.MessageIdentifierUnknown;
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]
@@ -43,6 +44,7 @@ namespace Messages
             exclusions_ = other.exclusions_.Clone();
             sources_ = other.sources_.Clone();
             targets_ = other.targets_.Clone();
+            phase_ = other.phase_;
             _unknownFields = UnknownFieldSet.Clone(other._unknownFields);
         }
 
@@ -84,6 +86,14 @@ namespace Messages
 
         [DebuggerNonUserCode]
         [GeneratedCode("protoc", null)]
+        public MessageKey Phase
+        {
+            get { return phase_; }
+            set { phase_ = value; }
+        }
+
+        [DebuggerNonUserCode]
+        [GeneratedCode("protoc", null)]
         public override bool Equals(object other)
         {
             return Equals(other as QueryRequest2);
@@ -99,6 +109,7 @@ namespace Messages
             if (!exclusions_.Equals(other.exclusions_)) return false;
             if (!sources_.Equals(other.sources_)) return false;
             if (!targets_.Equals(other.targets_)) return false;
+            if (Phase != other.Phase) return false;
             return Equals(_unknownFields, other._unknownFields);
         }
 
@@ -111,6 +122,7 @@ namespace Messages
             hash ^= exclusions_.GetHashCode();
             hash ^= sources_.GetHashCode();
             hash ^= targets_.GetHashCode();
+            if (Phase != MessageKey.MessageIdentifierUnknown) hash ^= Phase.GetHashCode();
             if (_unknownFields != null) hash ^= _unknownFields.GetHashCode();
             return hash;
         }
@@ -134,6 +146,11 @@ namespace Messages
             exclusions_.WriteTo(ref output, _repeated_exclusions_codec);
             sources_.WriteTo(ref output, _repeated_sources_codec);
             targets_.WriteTo(ref output, _repeated_targets_codec);
+            if (Phase != MessageKey.MessageIdentifierUnknown)
+            {
+                output.WriteRawTag(40);
+                output.WriteEnum((int)Phase);
+            }
             if (_unknownFields != null)
             {
                 _unknownFields.WriteTo(ref output);
@@ -152,6 +169,10 @@ namespace Messages
             size += exclusions_.CalculateSize(_repeated_exclusions_codec);
             size += sources_.CalculateSize(_repeated_sources_codec);
             size += targets_.CalculateSize(_repeated_targets_codec);
+            if (Phase != MessageKey.MessageIdentifierUnknown)
+            {
+                size += 1 + CodedOutputStream.ComputeEnumSize((int)Phase);
+            }
             if (_unknownFields != null)
             {
                 size += _unknownFields.CalculateSize();
@@ -174,6 +195,10 @@ namespace Messages
             exclusions_.Add(other.exclusions_);
             sources_.Add(other.sources_);
             targets_.Add(other.targets_);
+            if (other.Phase != MessageKey.MessageIdentifierUnknown)
+            {
+                Phase = other.Phase;
+            }
             _unknownFields = UnknownFieldSet.MergeFrom(_unknownFields, other._unknownFields);
         }
 
@@ -212,6 +237,9 @@ namespace Messages
                         break;
                     case 34:
                         targets_.AddEntriesFrom(ref input, _repeated_targets_codec);
+                        break;
+                    case 40:
+                        Phase = (MessageKey)input.ReadEnum();
                         break;
                 }
             }

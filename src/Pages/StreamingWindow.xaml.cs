@@ -14,8 +14,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Syviria.Database;
-using Syviria.Services;
-using Syviria.Strings;
 using Windows.Foundation;
 using VisualMargin = Microsoft.UI.Xaml.Thickness;
 

@@ -17,7 +17,6 @@ using Windows.Storage.Streams;
 using Windows.Graphics.Imaging;
 using Windows.Foundation;
 using App.Messages;
-using Syviria.Processes;
 
 namespace Syviria
 {
@@ -58,7 +57,7 @@ namespace Syviria
         // --- Deferred-verdict probe ---------------------------------------
         // Late local results are graded against the server's text here, off
         // the response path. Bookkeeping only - the response is already out.
-        private sealed class DeadlineProbe
+        internal sealed class DeadlineProbe
         {
             public readonly object Gate = new();
             private List<Layout> _atDeadline;

@@ -458,7 +458,7 @@ namespace Syviria
 
         private async Task TrackMediaForResumeAsync()
         {
-            _pausedMediaIdentifier = await GetCurrentMediaIdentifierAsync();
+            _pausedMediaIdentifier = await GetCurrentMediaTitleAsync();
             _mediaPausedAt = DateTime.UtcNow;
         }
 
@@ -474,7 +474,7 @@ namespace Syviria
                 return true;
             }
 
-            string current = await GetCurrentMediaIdentifierAsync();
+            string current = await GetCurrentMediaTitleAsync();
             return current != null && current == _pausedMediaIdentifier;
         }
 

@@ -12,15 +12,15 @@ public static class DurationFormatter
         var loc = LocalizationManager.Shared;
         if (seconds < 60)
         {
-            return loc.Translate(language, MessageKey.SecondsAbbreviationPrefix, "") + Math.Round(seconds).ToString("0")
-                 + loc.Translate(language, MessageKey.SecondsAbbreviationSuffix, "s");
+            return loc.Loc(language, MessageKey.SecondsAbbreviationPrefix, "") + Math.Round(seconds).ToString("0")
+                 + loc.Loc(language, MessageKey.SecondsAbbreviationSuffix, "s");
         }
         if (seconds < 3600)
         {
-            return loc.Translate(language, MessageKey.MinutesAbbreviationPrefix, "") + Math.Round(seconds / 60).ToString("0")
-                 + loc.Translate(language, MessageKey.MinutesAbbreviationSuffix, "m");
+            return loc.Loc(language, MessageKey.MinutesAbbreviationPrefix, "") + Math.Round(seconds / 60).ToString("0")
+                 + loc.Loc(language, MessageKey.MinutesAbbreviationSuffix, "m");
         }
-        return loc.Translate(language, MessageKey.HoursAbbreviationPrefix, "") + (seconds / 3600).ToString("0.#")
-             + loc.Translate(language, MessageKey.HoursAbbreviationSuffix, "h");
+        return loc.Loc(language, MessageKey.HoursAbbreviationPrefix, "") + (seconds / 3600).ToString("0.#")
+             + loc.Loc(language, MessageKey.HoursAbbreviationSuffix, "h");
     }
 }

@@ -20,7 +20,7 @@ public sealed class LocalizationManager
 
     public string Loc(MessageKey key, string english)
     {
-        return Translate(PreferencesManager.Shared.AppLanguage, key, english);
+        return Loc(PreferencesManager.Shared.AppLanguage, key, english);
     }
 
     /// <summary>
@@ -72,10 +72,10 @@ public sealed class LocalizationManager
         else if (arabic && lastTwo is >= 3 and <= 10) key = paucal;
         else if (arabic && lastTwo >= 11) key = many;
         else key = plural;
-        return Translate(language, key, englishPlural);
+        return Loc(language, key, englishPlural);
     }
 
-    internal string Translate(LanguageIdentifier language, MessageKey key, string english)
+    public string Loc(LanguageIdentifier language, MessageKey key, string english)
     {
         var config = ConfigManager.Shared.Config;
         lock (_lock)

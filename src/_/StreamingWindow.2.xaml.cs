@@ -11,9 +11,6 @@ using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Animation;
 using Syviria.Database;
-using Syviria.Helpers;
-using Syviria.Models;
-using Syviria.Protos;
 using Messages;
 using SkiaSharp;
 using System;
@@ -24,8 +21,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Text.Json;
-using Syviria.Managers;
-using Syviria.Services;
 using Windows.Graphics;
 using Windows.Graphics.Imaging;
 using Windows.Storage.Streams;
@@ -189,7 +184,7 @@ namespace Syviria
                 }
 
                 PopulateResponseLanguageDropdown(_responseLanguageOptions, _currentResponseLanguage);
-                PreferencesManager.Shared.AdditionalResponseLanguages = selected.Select(l => l.ToString()).ToList();
+                PreferencesManager.Shared.SelectedResponseLanguages = selected.ToList();
                 flyout.Hide();
             };
 
@@ -646,7 +641,7 @@ namespace Syviria
             DispatcherQueue.TryEnqueue(() =>
             {
                 // Skip if user changed source language while request was in-flight
-                if (_analysisService.LastAnalyzeRequest.Weight != _currentSourceLanguage)
+                if (_analysisService.LastAnalyzeRequest.Kind != _currentSourceLanguage)
                 {
                     return;
                 }
@@ -654,13 +649,13 @@ namespace Syviria
                 // Only mark as complete when typewriter has finished displaying all text
                 // Don't override _displayedText here - it's managed by the typewriter effect
                 // Setting it directly would cause characters to jump instead of gradually reveal
-                _responseBuffer = _responseBuffer + finalText;
+                HandleNewText(finalText);
 
                 if (finalText.StartsWith("Error: ", StringComparison.Ordinal))
                 {
                     _analysisHadError = true;
                     StopLogoLoadingAnimation();
-                    ShowError(finalText.Substring("Error: ".Length));
+                    ShowError(LocalizationManager.Shared.Loc(MessageKey.DefaultErrorHeader, "Error"), finalText.Substring("Error: ".Length));
                 }
                 else
                 {
@@ -701,12 +696,12 @@ namespace Syviria
                     }
 
                     // Save analysis result to database
-                    SaveAnalysisResult(finalText);
+                    SaveAnalysisResult(finalText, metadata);
 
                     // Add action to buffer
                     if (!finalText.StartsWith("Error: ", StringComparison.Ordinal))
                     {
-                        AddActionToBuffer(ActionType.AnalysisResponseDone, null, _originalRequestText, finalText, null, null, null, null, null, null);
+                        App.AppendAction(ActionType.AnalysisResponseDone, 0, _originalRequestText, new[] { finalText }, default, null, null, default, null, null);
                     }
                 }
             });

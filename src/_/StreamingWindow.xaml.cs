@@ -571,6 +571,22 @@ public sealed partial class StreamingWindow : Window
             }
         } 
 
+        // Alt with a close key (' ; .) hides the window, once per press; the key goes no further.
+        if (nCode >= 0 && (wParam == WM_KEYDOWN || wParam == WM_SYSKEYDOWN) && !_isWindowHidden
+            && (GetAsyncKeyState(VK_MENU) & 0x8000) != 0)
+        {
+            int closeVkCode = Marshal.ReadInt32(lParam);
+            if ((closeVkCode == VK_OEM_7 || closeVkCode == VK_OEM_1 || closeVkCode == VK_OEM_PERIOD) && _heldCloseKeys.Add(closeVkCode))
+            {
+                ClosedByHotkey = true;
+                PopoverCloseMethod = closeVkCode == VK_OEM_7 ? PopoverInteraction.Codes.CloseReason.SelectedTextHotkey
+                    : closeVkCode == VK_OEM_1 ? PopoverInteraction.Codes.CloseReason.CapturedTextHotkey
+                    : PopoverInteraction.Codes.CloseReason.AnalyzePresetHotkey;
+                DispatcherQueue.TryEnqueue(HideWindow);
+                return 1;
+            }
+        }
+
         if (nCode >= 0 && wParam == WM_KEYDOWN)
         {
             int vkCode = Marshal.ReadInt32(lParam);
@@ -672,7 +688,7 @@ public sealed partial class StreamingWindow : Window
    
     public async Task RequestAnalysis(string text)
     {
-        await RequestAnalysis(text, ActivationMethod.Unknown);
+        await RequestAnalysis(text, ActivationMethod.Unknown, LanguageIdentifier.Unknown, false);
     }
 
     // Show an error message in the window with the given header and body

@@ -20,7 +20,6 @@ using Tesseract;
 using System.Runtime.InteropServices.WindowsRuntime;
 using System.Xml.Linq;
 using SkiaSharp;
-using ColorCode.Common;
 using System.Net.WebSockets;
 using System.Text;
 using Windows.UI;
@@ -189,6 +188,7 @@ namespace Syviria
         private void UpdatePresetsMenu()
         {
             // Called when presets are added/removed/changed
+            _trayMenuWindow?.UpdatePresets(_presets, _selectedPreset);
         }
 
         public async Task ShowCreatePresetDialog(bool skipPerfectPresetNudge = false, List<int>? bypassIds = null, List<string>? bypassPpNames = null)
@@ -358,7 +358,7 @@ namespace Syviria
             };
         }
 
-        private bool SubtitleDescribesTheForegroundPage(string? frontmostBrowserKey)
+        internal bool SubtitleDescribesTheForegroundPage(string? frontmostBrowserKey)
         {
             var packet = BrowserBridge.Shared.LastPacketContext(frontmostBrowserKey);
             if (packet == null) return false;
@@ -665,7 +665,7 @@ namespace Syviria
             return screenSetup;
         }
 
-        private static bool IsMatchingDisplayConfig(ItemList presetConfig, ItemList currentConfig)
+        internal static bool IsMatchingDisplayConfig(ItemList presetConfig, ItemList currentConfig)
         {
             // If either preset or current config is empty, allow match
             if (presetConfig.Items.Count == 0 || currentConfig.Items.Count == 0)

@@ -130,7 +130,7 @@ public sealed class FeedbackSettingsPage : Page, global::Microsoft.UI.Xaml.Marku
 		App.AppendAction(ActionType.SubmittedFeedback, 0L);
 		SubmitFeedbackButton.IsEnabled = false;
 		SubmitFeedbackButton.Content = LocalizationManager.Shared.Loc(MessageKey.SubmittingMessage, "Submitting...");
-		App.SendFeedbackAsync(text, "settings");
+		await App.SendFeedbackAsync(text, "settings");
 		SubmitFeedbackButton.IsEnabled = true;
 		SubmitFeedbackButton.Content = LocalizationManager.Shared.Loc(MessageKey.SubmitFeedbackButtonText, "Submit Feedback");
 		FeedbackTextBox.Text = "";

@@ -10,7 +10,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.UI.Xaml.Media.Imaging;
 using Microsoft.UI.Text;
-using Syviria.Helpers;
 using Windows.Graphics;
 using Microsoft.UI;
 using Microsoft.UI.Xaml.Input;

@@ -101,7 +101,7 @@ public sealed partial class AdvancedSettingsPage : Page
         if (LanguageSpecificComboBox.SelectedItem is ComboBoxItem selectedItem && 
             selectedItem.Tag is LanguageIdentifier langId)
         {
-            App.AppendAction(ActionType.SelectedLanguageSpecificSetting, extra: langId);
+            App.AppendAction(ActionType.SelectedLanguageSpecificSetting, language: langId);
             ShowLanguageOptions(langId);
         }
     }
@@ -285,7 +285,7 @@ public sealed partial class AdvancedSettingsPage : Page
             if (_isInitializing) return;
             
             bool isOn = toggle.IsOn;
-            App.AppendAction(isOn ? ActionType.EnabledRomanizationForLanguage : ActionType.DisabledRomanizationForLanguage, sender: "settings", extra: language);
+            App.AppendAction(isOn ? ActionType.EnabledRomanizationForLanguage : ActionType.DisabledRomanizationForLanguage, note: "settings", language: language);
             PreferencesManager.Shared.SetRomanizationEnabled(isOn, language);
         };
         return toggle;
@@ -414,7 +414,7 @@ public sealed partial class AdvancedSettingsPage : Page
             await System.Threading.Tasks.Task.Delay(300);
             
             // Request an analysis of the sample text with an explanatory toast
-            await App.RequestAnalysisFromSettings(textToAnalyze, explainToast: true);
+            await App.RequestAnalysisFromSettings(textToAnalyze, enableMultilingualHint: true);
         }
         else
         {

@@ -30,8 +30,8 @@ public sealed partial class GuideWindow
 
     private void SetUpLanguageGrid()
     {
-        LanguageGrid.ItemsSource = FilteredLanguages;
-        LanguageGrid.ItemTemplate = (DataTemplate)XamlReader.Load(LanguageItemTemplateXaml);
+        LanguageGridView.ItemsSource = FilteredLanguages;
+        LanguageGridView.ItemTemplate = (DataTemplate)XamlReader.Load(LanguageItemTemplateXaml);
     }
 
     private sealed class DelegateCache

@@ -430,6 +430,11 @@ namespace Syviria
             set { Preferences.Hidden = value; SavePreferences(); }
         }
 
+        // Google Lens submission options read by the analysis window; no setting page sets them.
+        public bool LensSubmissionTimestamps { get; set; }
+        public bool GoogleLensForKoreanEnabled { get; set; }
+        public bool ShowPresetInTextLens { get; set; }
+
         public bool EnableFurigana
         {
             get => Preferences.Muted == true;

@@ -941,7 +941,7 @@ namespace Syviria
                         {
                             continue; // Skip transparent characters
                         }
-                        if (IsArabicCodePoint(nextCp))
+                        if (IsArabicCodePoint(nextCp) && System.Globalization.CharUnicodeInfo.GetUnicodeCategory(nextCp) != System.Globalization.UnicodeCategory.NonSpacingMark) // a mark stays on its letter
                         {
                             hasMoreArabicContent = true;
                         }

@@ -459,7 +459,7 @@ public sealed partial class HistoryWindow : Window, INotifyPropertyChanged
         if (!string.IsNullOrWhiteSpace(_searchText))
         {
             filtered = filtered.Where(a =>
-                a.SearchText.Contains(_searchText, StringComparison.OrdinalIgnoreCase));
+                a.SearchText.Contains(Syviria.Database.AnalysisDatabase.GenerateSearchText(_searchText), StringComparison.OrdinalIgnoreCase));
         }
         else if (_selectedLanguage != null && _selectedLanguage.LanguageIdentifier != -1)
         {

@@ -475,7 +475,7 @@ namespace Syviria
         /// <summary>
         /// Get sample sentences for a language from config.
         /// </summary>
-        private List<string> GetSampleSentences(LanguageIdentifier language)
+        internal List<string> GetSampleSentences(LanguageIdentifier language)
         {
             var langItem = ConfigManager.Shared.SupportedLanguages.FirstOrDefault(l => l.Kind == language);
             if (langItem == null) return new List<string>();
@@ -500,7 +500,7 @@ namespace Syviria
             }
         }
 
-        private static List<string> GetSampleImages(LanguageIdentifier language)
+        internal static List<string> GetSampleImages(LanguageIdentifier language)
         {
             if (_sampleImageNames.TryGetValue(language, out var names))
             {
@@ -509,7 +509,7 @@ namespace Syviria
             return new List<string>();
         }
 
-        private static string SampleImageFileName(string baseName) => baseName + ".jpg";
+        private static string SampleImageFileName(string baseName) => "ms-appx:///Assets/samples/" + baseName + ".jpg";
 
         public ObservableCollection<GuideLanguageItem> FilteredLanguages => _filteredLanguages;
     }

@@ -21,7 +21,6 @@ using Windows.Foundation;
 using Windows.Foundation.Collections;
 using WinRT.Interop;
 using Google.Protobuf;
-using Syviria.Models;
 using Tesseract;
 using Windows.Media.Ocr;
 using Windows.Graphics.Imaging;

@@ -24,8 +24,6 @@ using Windows.System;
 using Microsoft.Win32;
 using Windows.UI.Core;
 using Windows.Graphics;
-using ColorCode.Compilation.Languages;
-using ColorCode.HtmlDocument;
 using Windows.Media.Playback;
 using Windows.Media.Core;
 namespace Syviria;

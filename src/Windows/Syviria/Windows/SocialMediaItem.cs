@@ -16,7 +16,6 @@ using Windows.Foundation.Collections;
 using System.Runtime.InteropServices;
 using WinRT.Interop;
 using Google.Protobuf;
-using Syviria.Models;
 using Tesseract;
 using Windows.Media.Ocr;
 using Windows.Graphics.Imaging;

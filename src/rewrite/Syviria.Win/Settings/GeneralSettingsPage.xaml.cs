@@ -184,7 +184,7 @@ public sealed partial class GeneralSettingsPage : Page
         if (langId == PreferencesManager.Shared.AppLanguage)
             return;
 
-        App.AppendAction(ActionType.ChangedAppLanguage, InputLanguage: langId);
+        App.AppendAction(ActionType.ChangedAppLanguage, language: langId);
 
         // Remember languages outside the defaults so the dropdown can offer them back.
         if (!DefaultLanguages.Contains(langId))
@@ -309,7 +309,7 @@ public sealed partial class GeneralSettingsPage : Page
                     flyout.Hide();
                     if (s is Button btn && btn.Tag is LanguageIdentifier selectedLangId)
                     {
-                        App.AppendAction(ActionType.ChangedAppLanguage, InputLanguage: selectedLangId);
+                        App.AppendAction(ActionType.ChangedAppLanguage, language: selectedLangId);
 
                         // See note in AppLanguageItem_Click.
                         if (!DefaultLanguages.Contains(selectedLangId))

@@ -1,0 +1,182 @@
+using System.Net;
+using System.Text;
+using App.Messages;
+using Messages;
+using RapidOcrNet;
+using SkiaSharp;
+using Syviria.Core;
+using Xunit;
+
+namespace Syviria.Tests;
+
+// The capture and preset jobs' rules that run here: the local OCR race, the display-setup check and the perfect
+// preset's subtitle freshness. The selector, the overlay and the analysis window around them run only on Windows.
+public class CaptureTests
+{
+    private const string Sentence = "Reading helpers translate sentences quickly.";
+
+    private static readonly Lazy<RapidOcr> RapidLatin = new(() =>
+    {
+        var models = Path.Combine(AppContext.BaseDirectory, RapidOcr.ModelsFolderName, RapidOcr.ModelsVersion);
+        var rapid = new RapidOcr();
+        rapid.InitModels(Path.Combine(models, RapidOcr.DefaultDetModelPath), Path.Combine(models, RapidOcr.DefaultClsModelPath),
+            Path.Combine(models, RapidOcr.DefaultRecModelPath), Path.Combine(models, RapidOcr.DefaultKeysFilePath));
+        return rapid;
+    });
+
+    private static byte[] Capture(string text)
+    {
+        using var bitmap = new SKBitmap(640, 56);
+        using (var canvas = new SKCanvas(bitmap))
+        using (var font = new SKFont(SKTypeface.FromFamilyName("DejaVu Sans"), 26))
+        using (var ink = new SKPaint { Color = SKColors.Black, IsAntialias = true })
+        {
+            canvas.Clear(SKColors.White);
+            canvas.DrawText(text, 12, 37, font, ink);
+        }
+        using var png = bitmap.Encode(SKEncodedImageFormat.Png, 100);
+        return png.ToArray();
+    }
+
+    // The App as the capture job finds it after launch: its local engines and an empty hash cache.
+    private static App AppWithEngines(bool latinProcessor)
+    {
+        OCRProcessor latin = null;
+        if (latinProcessor)
+        {
+            var configs = new List<TesseractModelConfig>
+            {
+                new(ScriptIdentifier.Latin, OcrModelType.TesseractFast),
+                new(ScriptIdentifier.Latin, OcrModelType.TesseractNormal),
+            };
+            var tessdata = Directory.CreateTempSubdirectory().FullName;
+            foreach (var config in configs)
+            {
+                File.WriteAllBytes(Path.Combine(tessdata, config.Filename + ".traineddata"), []);
+            }
+            var ocrConfig = ConfigManager.Shared.OcrConfig;
+            latin = ocrConfig != null ? new OCRProcessor(tessdata, configs, ocrConfig) : new OCRProcessor(tessdata, configs);
+        }
+        return TestWindows.Create<App>(
+            ("_ocrProcessorSwapLock", new object()), ("_ocrHashCache", new Dictionary<string, string>()),
+            ("_ocrHashOrder", new List<string>()), ("_latinOcrProcessor", latin), ("_rapidOcr", RapidLatin.Value));
+    }
+
+    // Tesseract and RapidOCR reading the same line settle the race with it; the same capture again is answered
+    // from the hash cache without a reading. RapidOCR alone settles nothing: the server reads the capture.
+    [Fact]
+    public async Task LocalOcrRaceSettlesOnAgreeingEnginesAndRemembersTheCapture()
+    {
+        // The models' first runs: the long deadline covers them.
+        OCRProcessor.PromoteDeadline("first capture");
+        var image = Capture(Sentence);
+        var app = AppWithEngines(latinProcessor: true);
+
+        App.PendingHashTextCacheHit = false;
+        var read = await app.RunLocalOcrAsync(image);
+        Assert.Equal(Sentence, read.BestText);
+        Assert.Contains(read.Results, r => r.Orientation is OcrModelType.TesseractFast or OcrModelType.TesseractNormal or OcrModelType.RapidOcr);
+        Assert.False(App.PendingHashTextCacheHit);
+
+        var again = await app.RunLocalOcrAsync(image);
+        Assert.Equal(Sentence, again.BestText);
+        Assert.Empty(again.Results);
+        Assert.True(App.PendingHashTextCacheHit);
+
+        var rapidOnly = await AppWithEngines(latinProcessor: false).RunLocalOcrAsync(image);
+        Assert.Null(rapidOnly.BestText);
+        Assert.Contains(rapidOnly.Results, r => r.Orientation == OcrModelType.RapidOcr && r.Name == Sentence);
+    }
+
+    // A capture the server had to read: the Tesseract reading that came after the deadline agrees with RapidOCR's
+    // and with the server's text, so waiting would have done; the next captures wait the long deadline.
+    [Fact]
+    public async Task LateReadingThatMatchesTheServerLengthensTheDeadline()
+    {
+        OCRProcessor.DemoteDeadline("a capture the server had to read");
+        var probe = new App.DeadlineProbe(App.ProbeRegion.Single);
+        probe.Arm([
+            new Layout { Orientation = OcrModelType.RapidOcr, Name = Sentence },
+            new Layout { Orientation = OcrModelType.TesseractFast, Flagged = true, Categories = { ScriptIdentifier.Latin } },
+        ]);
+        lock (probe.Gate)
+        {
+            probe.LateLatin.Add(new Layout { Orientation = OcrModelType.TesseractFast, Name = Sentence, Categories = { ScriptIdentifier.Latin } });
+        }
+
+        App.ReportServerOcrText(Sentence);
+
+        for (var waited = 0; OCRProcessor.SessionDeadlineMs != OCRProcessor.LongDeadlineMs; waited += 100)
+        {
+            Assert.True(waited < 10000, "the deadline was not lengthened");
+            await Task.Delay(100);
+        }
+    }
+
+    private static Detail Display(string name, long width, long height) =>
+        new() { Title = name, Code = name + "-id", Summary = name + " monitor", CreatedTicks = width, UpdatedTicks = height };
+
+    private static ItemList Setup(params Detail[] displays)
+    {
+        var setup = new ItemList();
+        setup.Items.AddRange(displays);
+        return setup;
+    }
+
+    // A preset fits the displays it was made on: as many, each found again by one of its names at its scaled size.
+    [Fact]
+    public void PresetMatchesTheDisplaySetupItWasMadeOn()
+    {
+        var made = Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY2", 1920, 1080));
+
+        Assert.True(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY2", 1920, 1080), Display(@"\\.\DISPLAY1", 2880, 1800))));
+        var renamed = Display(@"\\.\DISPLAY3", 1920, 1080);
+        renamed.Code = @"\\.\DISPLAY2-id";
+        Assert.True(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), renamed)));
+        Assert.True(App.IsMatchingDisplayConfig(new ItemList(), Setup(Display(@"\\.\DISPLAY1", 1920, 1080))));
+
+        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800))));
+        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY2", 2560, 1440))));
+        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY4", 1920, 1080))));
+    }
+
+    private static readonly HttpClient Http = new();
+
+    // The extension's packets reach the App through the bridge, which listens on the first free port of 8757-8762.
+    private static async Task PostPacket(string json)
+    {
+        BrowserBridge.Shared.StartServer();
+        for (int attempt = 0; attempt < 50; attempt++)
+        {
+            for (int port = 8757; port <= 8762; port++)
+            {
+                try
+                {
+                    var answer = await Http.PostAsync($"http://127.0.0.1:{port}/", new StringContent(json, Encoding.UTF8, "application/json"));
+                    if (answer.StatusCode == HttpStatusCode.OK) return;
+                }
+                catch (HttpRequestException) { }
+            }
+            await Task.Delay(100);
+        }
+        throw new InvalidOperationException("BrowserBridge did not start");
+    }
+
+    // A subtitle describes the foreground page while its packet is fresh; a page between two captions keeps
+    // describing it for the longer gap. A browser that sent nothing describes nothing.
+    [Fact]
+    public async Task SubtitleDescribesTheForegroundPageWhileItsPacketIsFresh()
+    {
+        var app = TestWindows.Create<App>();
+        Assert.False(app.SubtitleDescribesTheForegroundPage("opera"));
+
+        await PostPacket("""{"browser":"vivaldi","type":"update","subtitle":"Bonjour à tous","seq":1}""");
+        await PostPacket("""{"browser":"brave","type":"update","subtitle":"","seq":1}""");
+        Assert.True(app.SubtitleDescribesTheForegroundPage("vivaldi"));
+        Assert.True(app.SubtitleDescribesTheForegroundPage("brave"));
+
+        await Task.Delay(1700);
+        Assert.False(app.SubtitleDescribesTheForegroundPage("vivaldi"));
+        Assert.True(app.SubtitleDescribesTheForegroundPage("brave"));
+    }
+}
