@@ -78,8 +78,9 @@ public class AnalysisService
             httpRequest.Content = new ByteArrayContent(request.ToByteArray());
             httpRequest.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-protobuf");
 
-            // Not yet: the sign-in token, sent as TTSService sends it, once OnboardingManager (which waits for App) is in the build:
-            // var authToken = OnboardingManager.GetBestAvailableToken(); + "Authorization: Bearer {authToken}".
+            var authToken = OnboardingManager.GetBestAvailableToken();
+            if (!string.IsNullOrEmpty(authToken))
+                httpRequest.Headers.TryAddWithoutValidation("Authorization", $"Bearer {authToken}");
 
             using var response = await _httpClient.SendAsync(httpRequest, HttpCompletionOption.ResponseHeadersRead, token);
             HttpStatusCode = (int)response.StatusCode;
