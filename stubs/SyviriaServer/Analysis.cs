@@ -68,7 +68,6 @@ public static class Analysis
         }
 
         string requestId = Guid.NewGuid().ToString();
-        history.Add(requestId);
         context.Response.ContentType = "application/x-protobuf";
         context.Response.Headers["X-Request-Id"] = requestId;
         context.Response.Headers["X-Server-Timestamp"] = (DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() * 1_000_000).ToString();
@@ -84,23 +83,29 @@ public static class Analysis
             await WriteAsync(body, new Chunk { Kind = DataType.OcrResponse, Payload = new Envelope4 { Label = ocrText } }, token);
         }
 
-        await WriteAsync(body, new Chunk { Kind = DataType.Metadata, Metadata = Metadata(text, request) }, token);
+        var metadata = Metadata(text, request);
+        await WriteAsync(body, new Chunk { Kind = DataType.Metadata, Metadata = metadata }, token);
 
         using var compressor = new Compressor();
+        var analysis = new StringBuilder();
         foreach (string sentence in Sentences(text))
         {
             await Task.Delay(FrameDelayMs, token);
-            byte[] heading = Encoding.UTF8.GetBytes($"**{sentence}**\n\n");
-            await WriteAsync(body, new Chunk { Kind = DataType.CompressedContent, Data = ByteString.CopyFrom(compressor.Wrap(heading)) }, token);
+            string heading = $"**{sentence}**\n\n";
+            analysis.Append(heading);
+            await WriteAsync(body, new Chunk { Kind = DataType.CompressedContent, Data = ByteString.CopyFrom(compressor.Wrap(Encoding.UTF8.GetBytes(heading))) }, token);
             foreach (string word in Words(sentence))
             {
                 await Task.Delay(FrameDelayMs, token);
+                analysis.Append($"- {word}\n");
                 await WriteAsync(body, new Chunk { Kind = DataType.AnalysisContent, Name = $"- {word}\n" }, token);
             }
+            analysis.Append('\n');
             await WriteAsync(body, new Chunk { Kind = DataType.AnalysisContent, Name = "\n" }, token);
         }
 
         await WriteAsync(body, new Chunk { Kind = DataType.Done }, token);
+        history.Add(requestId, text, analysis.ToString(), metadata, request.Kind, Words(text).Count());
     }
 
     /// <summary>

@@ -126,6 +126,34 @@ public static class StandInServer
                 request.Label, request.Region, request.Version, request.Comment, request.Id);
         });
 
+        // Onboarding actions, the onboarding joined to an account, signing out: taken with a token, nothing kept.
+        app.MapPost("/onboarding/actions", async context =>
+        {
+            var request = Record.Parser.ParseFrom(await ReadBodyAsync(context));
+            app.Logger.LogInformation("{Count} onboarding actions.", request.Items.Count);
+        });
+        app.MapPost("/onboarding/link", async context =>
+        {
+            var request = Lookup.Parser.ParseFrom(await ReadBodyAsync(context));
+            context.Response.StatusCode = string.IsNullOrEmpty(request.Key) || !HasToken(context) ? 400 : 200;
+        });
+        app.MapPost("/auth/sign-out", context =>
+        {
+            context.Response.StatusCode = HasToken(context) ? 200 : 401;
+            return Task.CompletedTask;
+        });
+
+        // The account's analyses the device does not hold (Values: the request ids it has), length-prefixed.
+        app.MapPost("/history/recover", async context =>
+        {
+            var request = Lookup.Parser.ParseFrom(await ReadBodyAsync(context));
+            context.Response.ContentType = "application/x-protobuf";
+            using var records = new MemoryStream();
+            foreach (var record in history.Recover(request.Values))
+                record.WriteDelimitedTo(records);
+            await context.Response.Body.WriteAsync(records.ToArray(), context.RequestAborted);
+        });
+
         app.MapPost("/delete-history", async context =>
         {
             var request = QueryRequest.Parser.ParseFrom(await ReadBodyAsync(context));
@@ -159,6 +187,9 @@ public static class StandInServer
         await context.Response.Body.WriteAsync(message.ToByteArray(), context.RequestAborted);
     }
 
+    private static bool HasToken(HttpContext context) =>
+        context.Request.Headers.Authorization.ToString().StartsWith("Bearer ", StringComparison.Ordinal);
+
     private static byte[] Hash(string text) => SHA256.HashData(Encoding.UTF8.GetBytes(text));
 
     private static int LeadingZeroBits(byte[] hash)
@@ -174,13 +205,34 @@ public static class StandInServer
 }
 
 /// <summary>
-/// The analyses answered, by request id, as far as deleting history needs them.
+/// The analyses answered, by request id, as far as recovering and deleting history needs them.
 /// </summary>
 public class History
 {
-    private readonly ConcurrentDictionary<string, DateTimeOffset> _analyses = new();
+    private readonly ConcurrentDictionary<string, (DateTimeOffset At, Envelope5 Record)> _analyses = new();
 
-    public void Add(string requestId) => _analyses[requestId] = DateTimeOffset.UtcNow;
+    public void Add(string requestId, string text, string analysis, Envelope2 metadata, LanguageIdentifier source, int words)
+    {
+        using var compressor = new ZstdSharp.Compressor();
+        var at = DateTimeOffset.UtcNow;
+        _analyses[requestId] = (at, new Envelope5
+        {
+            Tag = requestId,
+            Key = text,
+            Payload = ByteString.CopyFrom(compressor.Wrap(Encoding.UTF8.GetBytes(analysis))),
+            Category = metadata.Kind,
+            Level = source,
+            State = metadata.Priority,
+            Count = words,
+            Size = at.ToUnixTimeMilliseconds() * 1_000_000,
+        });
+    }
+
+    public IEnumerable<Envelope5> Recover(IEnumerable<string> known)
+    {
+        var held = known.ToHashSet();
+        return _analyses.Where(a => !held.Contains(a.Key)).OrderBy(a => a.Value.At).Select(a => a.Value.Record).ToList();
+    }
 
     public int Delete(IEnumerable<string> requestIds) => requestIds.Count(id => _analyses.TryRemove(id, out _));
 
@@ -198,6 +250,6 @@ public class History
         };
         if (age == null) return 0;
         var since = age == TimeSpan.MaxValue ? DateTimeOffset.MinValue : DateTimeOffset.UtcNow - age.Value;
-        return Delete(_analyses.Where(a => a.Value >= since).Select(a => a.Key).ToList());
+        return Delete(_analyses.Where(a => a.Value.At >= since).Select(a => a.Key).ToList());
     }
 }
