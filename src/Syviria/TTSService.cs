@@ -524,7 +524,7 @@ public class TTSService
         };
     }
 
-    private static Envelope3? TryParseErrorHeader(HttpResponseMessage response)
+    internal static Envelope3? TryParseErrorHeader(HttpResponseMessage response)
     {
         try
         {

@@ -90,7 +90,7 @@ public class AnalysisService
                 if (HttpStatusCode is 401 or 429)
                     OnCacheClearNeeded?.Invoke();
                 // Check for X-Error header
-                var errorHeader = TryParseErrorHeader(response);
+                var errorHeader = TTSService.TryParseErrorHeader(response);
                 if (errorHeader != null)
                 {
                     OnError?.Invoke(errorHeader.Name, errorHeader.Category, errorHeader.Payload);
@@ -225,23 +225,6 @@ public class AnalysisService
     private static string? HeaderValue(HttpResponseMessage response, string name)
     {
         return response.Headers.TryGetValues(name, out var values) ? values.FirstOrDefault() : null;
-    }
-
-    private static Envelope3? TryParseErrorHeader(HttpResponseMessage response)
-    {
-        try
-        {
-            if (response.Headers.TryGetValues("X-Error", out var values))
-            {
-                foreach (var val in values)
-                {
-                    var data = Convert.FromBase64String(val);
-                    return Envelope3.Parser.ParseFrom(data);
-                }
-            }
-        }
-        catch (Exception) { }
-        return null;
     }
 
     private static readonly HttpClient _httpClient = new()
