@@ -579,9 +579,6 @@ public sealed partial class StreamingWindow : Window
             if ((closeVkCode == VK_OEM_7 || closeVkCode == VK_OEM_1 || closeVkCode == VK_OEM_PERIOD) && _heldCloseKeys.Add(closeVkCode))
             {
                 ClosedByHotkey = true;
-                PopoverCloseMethod = closeVkCode == VK_OEM_7 ? PopoverInteraction.Codes.CloseReason.SelectedTextHotkey
-                    : closeVkCode == VK_OEM_1 ? PopoverInteraction.Codes.CloseReason.CapturedTextHotkey
-                    : PopoverInteraction.Codes.CloseReason.AnalyzePresetHotkey;
                 DispatcherQueue.TryEnqueue(HideWindow);
                 return 1;
             }
