@@ -245,7 +245,7 @@ public sealed partial class GuideWindow
         return (screenPoint.x, screenPoint.y, width * scale, height * scale);
     }
 
-    internal static bool RectsIntersect(double ax, double ay, double aw, double ah, double bx, double by, double bw, double bh)
+    private static bool RectsIntersect(double ax, double ay, double aw, double ah, double bx, double by, double bw, double bh)
     {
         return ax < bx + bw && bx < ax + aw && ay < by + bh && by < ay + ah;
     }
@@ -253,7 +253,7 @@ public sealed partial class GuideWindow
     /// <summary>
     /// The note logged with a failed preset: the reason, both rectangles, the width asked for and the three checks (1 = passed).
     /// </summary>
-    internal static string BuildPresetValidationNote(string reason, CapturePreset preset, double sbX, double sbY, double sbWidth, double sbHeight,
+    private static string BuildPresetValidationNote(string reason, CapturePreset preset, double sbX, double sbY, double sbWidth, double sbHeight,
         double minWidth, bool widthOk, bool intersects, bool hasText)
     {
         CultureFormat format;

@@ -344,7 +344,7 @@ public sealed partial class GuideWindow : Window
 		_captureMonitoringTimer = timer;
 	}
 
-	internal List<string> GetEffectiveImages()
+	private List<string> GetEffectiveImages()
 	{
 		var images = GetSampleImages(_selectedLanguage);
 		if (images.Count > 0)

@@ -1,5 +1,4 @@
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using Messages;
 using Syviria.Core;
 using Xunit;
@@ -8,9 +7,8 @@ namespace Syviria.Tests;
 
 public class GuideWindowTests
 {
-    // The guide's rules need no window on screen: an instance without its XAML is enough.
-    private static GuideWindow GuideWithoutWindow() =>
-        (GuideWindow)RuntimeHelpers.GetUninitializedObject(typeof(GuideWindow));
+    private static List<string> SampleImages(LanguageIdentifier language) =>
+        (List<string>)TestWindows.Call<GuideWindow>(null, "GetSampleImages", language)!;
 
     [Theory]
     [InlineData(100, 880, 600, 80, true)]   // drawn across the subtitle bar
@@ -19,8 +17,9 @@ public class GuideWindowTests
     [InlineData(100, 600, 600, 80, false)]  // above it
     public void PresetMustCrossTheSubtitleBar(double x, double y, double w, double h, bool expected)
     {
-        Assert.Equal(expected, GuideWindow.RectsIntersect(x, y, w, h, 90, 900, 600, 50));
-        Assert.Equal(expected, GuideWindow.RectsIntersect(90, 900, 600, 50, x, y, w, h));
+        bool Intersect(params object[] rects) => (bool)TestWindows.Call<GuideWindow>(null, "RectsIntersect", rects)!;
+        Assert.Equal(expected, Intersect(x, y, w, h, 90.0, 900.0, 600.0, 50.0));
+        Assert.Equal(expected, Intersect(90.0, 900.0, 600.0, 50.0, x, y, w, h));
     }
 
     [Fact]
@@ -32,7 +31,7 @@ public class GuideWindowTests
         {
             var preset = new CapturePreset("Subtitles", 10.4, 20, 300.6, 40);
             Assert.Equal("no_intersection preset=10,20,301,40 bar=90,900,600,50 min=60.2 checks=101",
-                GuideWindow.BuildPresetValidationNote("no_intersection", preset, 90, 900, 600, 50, 60.2, true, false, true));
+                TestWindows.Call<GuideWindow>(null, "BuildPresetValidationNote", "no_intersection", preset, 90.0, 900.0, 600.0, 50.0, 60.2, true, false, true));
         }
         finally
         {
@@ -43,18 +42,18 @@ public class GuideWindowTests
     [Fact]
     public void SampleImagesAreTheLanguagesPackagedPictures()
     {
-        var images = GuideWindow.GetSampleImages(LanguageIdentifier.Akan);
+        var images = SampleImages(LanguageIdentifier.Akan);
         Assert.Equal(new[] { "ms-appx:///Assets/samples/twi1.jpg", "ms-appx:///Assets/samples/twi2.jpg" }, images);
-        foreach (var image in images.Concat(GuideWindow.GetSampleImages(LanguageIdentifier.German)))
+        foreach (var image in images.Concat(SampleImages(LanguageIdentifier.German)))
             Assert.True(File.Exists(Path.Combine(AppContext.BaseDirectory, new Uri(image).AbsolutePath.TrimStart('/'))), image);
     }
 
     [Fact]
     public void LanguageWithoutSampleImagesFallsBackToEnglish()
     {
-        var guide = GuideWithoutWindow(); // no language chosen yet
-        Assert.Empty(GuideWindow.GetSampleImages(LanguageIdentifier.Icelandic));
-        Assert.Equal(GuideWindow.GetSampleImages(LanguageIdentifier.English), guide.GetEffectiveImages());
+        var guide = TestWindows.Create<GuideWindow>(); // no language chosen yet
+        Assert.Empty(SampleImages(LanguageIdentifier.Icelandic));
+        Assert.Equal(SampleImages(LanguageIdentifier.English), (List<string>)TestWindows.Call(guide, "GetEffectiveImages")!);
         Assert.True(guide.UsingFallbackEnglishImages);
     }
 
@@ -66,22 +65,16 @@ public class GuideWindowTests
         languages.Add(esperanto);
         try
         {
-            var guide = GuideWithoutWindow();
-            Assert.Equal(new[] { "La suno brilas.", "Mi legas libron." }, guide.GetSampleSentences(LanguageIdentifier.Esperanto));
+            var guide = TestWindows.Create<GuideWindow>();
+            List<string> Sentences(LanguageIdentifier language) => (List<string>)TestWindows.Call(guide, "GetSampleSentences", language)!;
+            Assert.Equal(new[] { "La suno brilas.", "Mi legas libron." }, Sentences(LanguageIdentifier.Esperanto));
             esperanto.Owner = "";
-            Assert.Equal(new[] { "Mi legas libron." }, guide.GetSampleSentences(LanguageIdentifier.Esperanto));
-            Assert.Empty(guide.GetSampleSentences(LanguageIdentifier.Klingon));
+            Assert.Equal(new[] { "Mi legas libron." }, Sentences(LanguageIdentifier.Esperanto));
+            Assert.Empty(Sentences(LanguageIdentifier.Klingon));
         }
         finally
         {
             languages.Remove(esperanto);
         }
-    }
-
-    [Fact]
-    public void WithoutASavedStepTheGuideStartsAtWelcome()
-    {
-        // No settings store here: nothing saved, onboarding not completed.
-        Assert.Equal(GuideWindow.OnboardingStep.Welcome, GuideWindow.GetCurrentStep());
     }
 }

@@ -475,7 +475,7 @@ namespace Syviria
         /// <summary>
         /// Get sample sentences for a language from config.
         /// </summary>
-        internal List<string> GetSampleSentences(LanguageIdentifier language)
+        private List<string> GetSampleSentences(LanguageIdentifier language)
         {
             var langItem = ConfigManager.Shared.SupportedLanguages.FirstOrDefault(l => l.Kind == language);
             if (langItem == null) return new List<string>();
@@ -500,7 +500,7 @@ namespace Syviria
             }
         }
 
-        internal static List<string> GetSampleImages(LanguageIdentifier language)
+        private static List<string> GetSampleImages(LanguageIdentifier language)
         {
             if (_sampleImageNames.TryGetValue(language, out var names))
             {
