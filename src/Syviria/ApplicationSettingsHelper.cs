@@ -8,23 +8,12 @@ public static class ApplicationSettingsHelper
     public const string GuideCurrentStepKey = "GuideCurrentStep";
     public const string GuideOnboardingCompletedKey = "GuideOnboardingCompleted";
 
-    // Named by GuideWindow's using alias.
-    public enum FontSizeType { }
-
     /// <summary>
-    /// The stored value for key, or defaultValue when it is missing, of another type, or the
-    /// settings store cannot be opened.
+    /// The stored value for key, or defaultValue when it is missing or of another type.
     /// </summary>
     public static T ReadValue<T>(string key, T defaultValue)
     {
-        try
-        {
-            var values = Windows.Storage.ApplicationData.Current.LocalSettings.Values;
-            return values.TryGetValue(key, out object? value) && value is T typed ? typed : defaultValue;
-        }
-        catch (Exception)
-        {
-            return defaultValue;
-        }
+        var values = Windows.Storage.ApplicationData.Current.LocalSettings.Values;
+        return values.TryGetValue(key, out object? value) && value is T typed ? typed : defaultValue;
     }
 }
