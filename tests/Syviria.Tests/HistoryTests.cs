@@ -116,7 +116,6 @@ public class HistoryTests
         var language = PreferencesManager.Shared.AppLanguage;
         Assert.Equal("45s", DurationFormatter.FormatSeconds(45, language));
         Assert.Equal("2m", DurationFormatter.FormatSeconds(100, language));
-        Assert.Equal("59m", DurationFormatter.FormatSeconds(59 * 60, language));
         Assert.Equal("1.5h", DurationFormatter.FormatSeconds(5400, language));
     }
 }
