@@ -268,9 +268,9 @@ namespace Syviria
             }
 
             // Validate selected preset still exists
-            if (_selectedPreset != null && !_presets.Any(p => p.Id == _selectedPreset.Id))
+            if (_selectedPreset != null)
             {
-                _selectedPreset = null;
+                _selectedPreset = _presets.FirstOrDefault(p => p.Id == _selectedPreset.Id);
             }
 
             // Select most recently selected preset, or first one

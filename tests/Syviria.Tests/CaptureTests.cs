@@ -140,6 +140,30 @@ public class CaptureTests
         Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY4", 1920, 1080))));
     }
 
+    // The preset manager renames a preset or turns its pausing off in the saved presets and has the App reload them:
+    // Alt+. then analyses the selected preset as edited.
+    [Fact]
+    public void ReloadedPresetsKeepTheSelectionAsEdited()
+    {
+        var saved = new CapturePreset("Subtitles", 10, 20, 300, 40) { Id = 7 }.ToProto();
+        var sections = PreferencesManager.Shared.Preferences.Sections;
+        sections.Add(saved);
+        try
+        {
+            var app = TestWindows.Create<App>(("_selectedPreset", CapturePreset.FromProto(saved)));
+            saved.Name = "Lyrics";
+            saved.Enabled = false;
+            TestWindows.Call(app, "LoadPresetsFromPreferences");
+
+            var selected = TestWindows.Get<CapturePreset>(app, "_selectedPreset");
+            Assert.Equal(("Lyrics", false), (selected.Name, selected.EnableAutomaticPausing));
+        }
+        finally
+        {
+            sections.Remove(saved);
+        }
+    }
+
     private static readonly HttpClient Http = new();
 
     // The extension's packets reach the App through the bridge, which listens on the first free port of 8757-8762.

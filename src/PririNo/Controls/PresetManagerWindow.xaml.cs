@@ -385,6 +385,7 @@ public sealed partial class PresetManagerWindow : Window
                     }
                 }
                 PreferencesManager.Shared.SavePreferences();
+                App.ReloadPresetsFromPreferences();
             }
 
             var loc = LocalizationManager.Shared;
