@@ -116,7 +116,7 @@ namespace Syviria
 
         // Alt+; and the tray's "analyse captured text": the user drags a region with the selector, the capture is read
         // by the local engines and shown in the analysis window.
-        internal Task HandleCaptureHotkeyAsync()
+        private Task HandleCaptureHotkeyAsync()
         {
             AppendAction(ActionType.AnalyzeCapturedTextHotkey);
             MarkCaptureBoundary("start");
@@ -523,7 +523,7 @@ namespace Syviria
         }
 
         // The tray's "edit preset": the user drags the selected preset's region again.
-        internal async Task EditSelectedPresetAsync()
+        private async Task EditSelectedPresetAsync()
         {
             var preset = _selectedPreset;
             var selectorPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "selector", "Selector.exe");
@@ -558,7 +558,7 @@ namespace Syviria
         }
 
         // The tray's preset list: the chosen preset becomes the one Alt+. analyses.
-        internal void SelectPreset(CapturePreset preset)
+        private void SelectPreset(CapturePreset preset)
         {
             _selectedPreset = _presets.Find(p => p.Id == preset.Id) ?? preset;
             _selectedPreset.LastSelectedAt = DateTime.Now;
@@ -622,7 +622,7 @@ namespace Syviria
         // Called on the UI thread at launch: keeps the last foreground process that is not Syviria or one of its helpers
         // (the perfect-preset checks read it when Syviria has the focus), resumes media when an analysis closes, and
         // builds the fallback OCR processor for the non-Latin script an analysis found.
-        internal void StartCaptureWatchers()
+        private void StartCaptureWatchers()
         {
             _foregroundChangedHandler = (hook, eventType, hwnd, idObject, idChild, thread, time) =>
             {
