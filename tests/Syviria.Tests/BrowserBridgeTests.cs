@@ -6,12 +6,14 @@ using Xunit;
 
 namespace Syviria.Tests;
 
+// One bridge serves the whole test run: the tests that post to it take turns.
+[Collection("Browser bridge")]
 public class BrowserBridgeTests
 {
     private static readonly HttpClient Http = new();
 
     // The bridge listens on the first free port of 8757-8762; find the one that answers.
-    private static async Task<string> BridgeOrigin()
+    internal static async Task<string> BridgeOrigin()
     {
         BrowserBridge.Shared.StartServer();
         for (int attempt = 0; attempt < 50; attempt++)
@@ -30,7 +32,7 @@ public class BrowserBridgeTests
         throw new InvalidOperationException("BrowserBridge did not start");
     }
 
-    private static Task<HttpResponseMessage> Post(string origin, string json) =>
+    internal static Task<HttpResponseMessage> Post(string origin, string json) =>
         Http.PostAsync(origin + "/", new StringContent(json, Encoding.UTF8, "application/json"));
 
     [Fact]

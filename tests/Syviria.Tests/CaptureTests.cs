@@ -1,5 +1,4 @@
 using System.Net;
-using System.Text;
 using App.Messages;
 using Messages;
 using RapidOcrNet;
@@ -11,6 +10,7 @@ namespace Syviria.Tests;
 
 // The capture and preset jobs' rules that run here: the local OCR race, the display-setup check and the perfect
 // preset's subtitle freshness. The selector, the overlay and the analysis window around them run only on Windows.
+[Collection("Browser bridge")]
 public class CaptureTests
 {
     private const string Sentence = "Reading helpers translate sentences quickly.";
@@ -164,27 +164,9 @@ public class CaptureTests
         }
     }
 
-    private static readonly HttpClient Http = new();
-
-    // The extension's packets reach the App through the bridge, which listens on the first free port of 8757-8762.
-    private static async Task PostPacket(string json)
-    {
-        BrowserBridge.Shared.StartServer();
-        for (int attempt = 0; attempt < 50; attempt++)
-        {
-            for (int port = 8757; port <= 8762; port++)
-            {
-                try
-                {
-                    var answer = await Http.PostAsync($"http://127.0.0.1:{port}/", new StringContent(json, Encoding.UTF8, "application/json"));
-                    if (answer.StatusCode == HttpStatusCode.OK) return;
-                }
-                catch (HttpRequestException) { }
-            }
-            await Task.Delay(100);
-        }
-        throw new InvalidOperationException("BrowserBridge did not start");
-    }
+    // The extension's packets reach the App through the bridge.
+    private static async Task PostPacket(string json) =>
+        Assert.Equal(HttpStatusCode.OK, (await BrowserBridgeTests.Post(await BrowserBridgeTests.BridgeOrigin(), json)).StatusCode);
 
     // A subtitle describes the foreground page while its packet is fresh; a page between two captions keeps
     // describing it for the longer gap. A browser that sent nothing describes nothing.
