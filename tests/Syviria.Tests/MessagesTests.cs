@@ -21,29 +21,8 @@ public class MessagesTests
             p.SetValue(prefs, t == typeof(bool) ? true : t == typeof(int) ? n : t == typeof(long) ? (long)n << 33
                 : t == typeof(string) ? "value " + n : Enum.ToObject(t, n));
         }
-        prefs.Sections.Add(new SyncRecord
-        {
-            Id = 1,
-            Name = "Subtitles",
-            Start = new Interval { Origin = 10, Extent = 900, Offset = 1280, Length = 120 },
-            End = new Interval { Origin = -1920, Extent = 40, Offset = 640, Length = 80 },
-            Sequence = 1_760_000_000_000_000_000,
-            Timestamp = 1_760_000_500_000_000_000,
-            Enabled = true,
-            Detail = new ItemList
-            {
-                Items =
-                {
-                    new Detail { Title = @"\\.\DISPLAY1", Code = "MONITOR\\GSM5B7F", Summary = "LG ULTRAGEAR", ExpiresTicks = 0, ViewCount = 0,
-                        LikeCount = 2560, ShareCount = 1440, IsVerified = true, IsActive = true, Score = 1.25, CreatedTicks = 3200, UpdatedTicks = 1800 },
-                    new Detail { Title = @"\\.\DISPLAY2", Code = "MONITOR\\DEL40B2", ExpiresTicks = -1920, ViewCount = 200,
-                        LikeCount = 1920, ShareCount = 1080, Score = 1.0, CreatedTicks = 1920, UpdatedTicks = 1080 },
-                },
-                Numbers = { 3, 17 },
-            },
-            Aliases = { "YouTube" },
-        });
-        prefs.Sections.Add(new SyncRecord { Id = 2, Name = "Manga", Start = new Interval { Offset = 300, Length = 500 } });
+        prefs.Sections.Add(new SyncRecord { Id = 1, Name = "Subtitles", Start = new Interval { Origin = 10, Extent = 900, Offset = 1280, Length = 120 } });
+        prefs.Sections.Add(new SyncRecord { Id = 2, Name = "Manga", Aliases = { "YouTube" } });
         prefs.Blocks.Add(new Envelope
         {
             Kind = ActionType.NewOrUpdatedPreset, SequenceNumber = 1_760_000_000_123, Revision = 5400, Name = "Subtitles",
@@ -62,13 +41,34 @@ public class MessagesTests
         var restored = ProtoRecord2.Parser.ParseFrom(prefs.ToByteArray());
 
         Assert.Equal(prefs, restored);
-        var preset = restored.Sections[0];
-        Assert.Equal(-1920, preset.End.Origin);
-        Assert.Equal(1280, preset.Start.Offset);
-        Assert.Equal(2, preset.Detail.Items.Count);
-        Assert.Equal(1.25, preset.Detail.Items[0].Score);
-        Assert.Null(restored.Sections[1].End);
+        Assert.Equal(1280, restored.Sections[0].Start.Offset);
+        Assert.Equal("YouTube", Assert.Single(restored.Sections[1].Aliases));
         Assert.Equal(ByteString.CopyFrom(1, 2, 3), restored.Blocks[0].Payload);
         Assert.Equal(new[] { 1, long.MaxValue }, restored.Blocks[0].Values);
+    }
+
+    // A preset is stored as a SyncRecord: both capture rectangles, the display setup it was made on and the
+    // perfect presets it bypasses come back from the bytes.
+    [Fact]
+    public void CapturePresetSurvivesBytesAndBack()
+    {
+        var preset = new CapturePreset("Subtitles", 10, 900, 1280, 120)
+        {
+            Id = 7, SecondRectX = -1920, SecondRectY = 40, SecondRectWidth = 640, SecondRectHeight = 80,
+            LastSelectedAt = DateTime.Now, EnableAutomaticPausing = false, BypassPpNames = { "YouTube" },
+            DisplayConfig = new ItemList
+            {
+                Items =
+                {
+                    new Detail { Title = @"\\.\DISPLAY1", Code = "MONITOR\\GSM5B7F", Summary = "LG ULTRAGEAR", ExpiresTicks = -1920, ViewCount = 200,
+                        LikeCount = 2560, ShareCount = 1440, IsVerified = true, IsActive = true, Score = 1.25, CreatedTicks = 3200, UpdatedTicks = 1800 },
+                },
+                Numbers = { 3, 17 },
+            },
+        };
+
+        var restored = CapturePreset.FromProto(SyncRecord.Parser.ParseFrom(preset.ToProto().ToByteArray()));
+
+        Assert.Equivalent(preset, restored, strict: true);
     }
 }
