@@ -40,7 +40,7 @@ public sealed class ConfigManager
     public IList<TextValidationRule> IgnoredTriggerTypes => Config.Categories;
 
     /// <summary>
-    /// Fetches config version from the server; a newer one than the current is stored and used.
+    /// Fetches config version from the server; it is stored and used from then on.
     /// </summary>
     public async Task DownloadConfigAsync(int version)
     {
@@ -48,7 +48,6 @@ public sealed class ConfigManager
         {
             byte[] bytes = await _httpClient.GetByteArrayAsync(ServerAddress.For($"https://app.example/v/c?v={version}"));
             var downloaded = Snapshot.Parser.ParseFrom(bytes);
-            if (downloaded.Id <= CurrentVersion) return;
 
             Directory.CreateDirectory(Path.GetDirectoryName(DownloadedConfigPath)!);
             await File.WriteAllBytesAsync(DownloadedConfigPath, bytes);
