@@ -25,7 +25,7 @@ internal static class WindowHelper
         nuint dwRefData);
 
     [DllImport("comctl32.dll")]
-    private static extern nint DefSubclassProc(
+    internal static extern nint DefSubclassProc(
         nint hWnd,
         uint uMsg,
         nint wParam,
