@@ -4,7 +4,7 @@ namespace Syviria;
 
 /// <summary>
 /// Converts Chinese text between Simplified (Hans) and Traditional (Hant) characters with the
-/// system's own mapping (LCMapStringEx). Where the system offers no mapping, text stays as it is.
+/// system's own mapping (LCMapStringEx). Where the mapping fails, text stays as it is.
 /// </summary>
 public static class ChineseConverter
 {
@@ -28,17 +28,10 @@ public static class ChineseConverter
     private static string Map(string text, uint flags)
     {
         if (string.IsNullOrEmpty(text)) return text;
-        try
-        {
-            int length = LCMapStringEx("zh-CN", flags, text, text.Length, null, 0, 0, 0, 0);
-            if (length <= 0) return text;
-            var buffer = new char[length];
-            length = LCMapStringEx("zh-CN", flags, text, text.Length, buffer, buffer.Length, 0, 0, 0);
-            return length > 0 ? new string(buffer, 0, length) : text;
-        }
-        catch (Exception ex) when (ex is DllNotFoundException or EntryPointNotFoundException)
-        {
-            return text;
-        }
+        int length = LCMapStringEx("zh-CN", flags, text, text.Length, null, 0, 0, 0, 0);
+        if (length <= 0) return text;
+        var buffer = new char[length];
+        length = LCMapStringEx("zh-CN", flags, text, text.Length, buffer, buffer.Length, 0, 0, 0);
+        return length > 0 ? new string(buffer, 0, length) : text;
     }
 }
