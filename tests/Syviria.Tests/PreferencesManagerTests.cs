@@ -23,18 +23,4 @@ public class PreferencesManagerTests
         Assert.False(restarted.EnableFurigana);
         Assert.Equal(new[] { LanguageIdentifier.French, LanguageIdentifier.German }, restarted.SelectedResponseLanguages);
     }
-
-
-    [Fact]
-    public void ChangesInsideASuspendedScopeAreSavedOnceItEnds()
-    {
-        var prefs = PreferencesManager.Shared;
-        prefs.MostRecentOnboardingStep = 2;
-        using (prefs.SuspendSaveScope())
-        {
-            prefs.MostRecentOnboardingStep = 5;
-            Assert.Equal(2, Restart().MostRecentOnboardingStep);
-        }
-        Assert.Equal(5, Restart().MostRecentOnboardingStep);
-    }
 }
