@@ -50,7 +50,9 @@ public class BrowserBridgeTests
         await Post(origin, """{"browser":"firefox","type":"session_ended","seq":1}""");
         Assert.Equal("Bonjour à tous", BrowserBridge.Shared.GetBestSubtitleWithPresetName("firefox")?.Item1);
 
+        // The end of the session forgets the subtitle: an empty update after it brings nothing back.
         await Post(origin, """{"browser":"firefox","type":"session_ended","seq":3}""");
+        await Post(origin, """{"browser":"firefox","type":"update","subtitle":"","seq":4}""");
         Assert.Null(BrowserBridge.Shared.GetBestSubtitleWithPresetName("firefox"));
         Assert.Equal(HttpStatusCode.BadRequest, (await Post(origin, "not json")).StatusCode);
 
