@@ -8,7 +8,7 @@ public static class PerfLog
 {
     private static readonly object _lock = new();
 
-    public static string LogPath => Path.Combine(
+    private static string LogPath => Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Syviria", "perf.log");
 
     public static void Log(string message)

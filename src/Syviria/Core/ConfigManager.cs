@@ -15,7 +15,7 @@ public sealed class ConfigManager
 
     private static readonly HttpClient _httpClient = new() { Timeout = TimeSpan.FromSeconds(30) };
 
-    public static string DefaultConfigPath => Path.Combine(AppContext.BaseDirectory, "Config", "DefaultConfig.pb");
+    private static string DefaultConfigPath => Path.Combine(AppContext.BaseDirectory, "Config", "DefaultConfig.pb");
 
     public static string DownloadedConfigPath => Path.Combine(
         Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Syviria", "config.pb");

@@ -431,9 +431,9 @@ namespace Syviria
         }
 
         // Google Lens submission options read by the analysis window; no setting page sets them.
-        public bool LensSubmissionTimestamps { get; set; }
-        public bool GoogleLensForKoreanEnabled { get; set; }
-        public bool ShowPresetInTextLens { get; set; }
+        public bool LensSubmissionTimestamps { get; }
+        public bool GoogleLensForKoreanEnabled { get; }
+        public bool ShowPresetInTextLens { get; }
 
         public bool EnableFurigana
         {
