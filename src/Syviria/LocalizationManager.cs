@@ -59,7 +59,8 @@ public sealed class LocalizationManager
         int lastDigit = count % 10, lastTwo = count % 100;
         bool eastSlavic = language is LanguageIdentifier.Russian or LanguageIdentifier.Ukrainian or LanguageIdentifier.Belarusian
             or LanguageIdentifier.Serbian or LanguageIdentifier.Croatian or LanguageIdentifier.Bosnian;
-        bool slavic = eastSlavic || language is LanguageIdentifier.Polish or LanguageIdentifier.Czech or LanguageIdentifier.Slovak;
+        bool czechSlovak = language is LanguageIdentifier.Czech or LanguageIdentifier.Slovak;
+        bool slavic = eastSlavic || czechSlovak || language is LanguageIdentifier.Polish;
         bool arabic = language is LanguageIdentifier.Arabic or LanguageIdentifier.ModernStandardArabic or LanguageIdentifier.EgyptianArabic
             or LanguageIdentifier.LevantineArabic or LanguageIdentifier.GulfArabic or LanguageIdentifier.MaghrebiArabic;
         bool hasDual = arabic || language is LanguageIdentifier.Hebrew or LanguageIdentifier.Slovenian;
@@ -67,8 +68,8 @@ public sealed class LocalizationManager
         MessageKey key;
         if (count == 1 || (eastSlavic && lastDigit == 1 && lastTwo != 11)) key = singular;
         else if (count == 2 && hasDual) key = dual;
-        else if (slavic && lastDigit is >= 2 and <= 4 && lastTwo is < 12 or > 14) key = paucal;
-        else if (slavic && language is not (LanguageIdentifier.Czech or LanguageIdentifier.Slovak)) key = many;
+        else if (czechSlovak ? count is >= 2 and <= 4 : slavic && lastDigit is >= 2 and <= 4 && lastTwo is < 12 or > 14) key = paucal;
+        else if (slavic && !czechSlovak) key = many;
         else if (arabic && lastTwo is >= 3 and <= 10) key = paucal;
         else if (arabic && lastTwo >= 11) key = many;
         else key = plural;
