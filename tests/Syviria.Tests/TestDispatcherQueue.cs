@@ -13,7 +13,6 @@ namespace Syviria.Tests;
 public static unsafe class TestDispatcherQueue
 {
     private static readonly Guid IID_IUnknown = new("00000000-0000-0000-C000-000000000046");
-    private static readonly Guid IID_IInspectable = new("AF86E2E0-B12D-4C6A-9C5A-D7AA65101E90");
     private static readonly Guid IID_IAgileObject = new("94EA2B94-E9CC-49E0-C0FF-EE64CA8F5B90");
     private static readonly Guid IID_IDispatcherQueue = new("F6EBF8FA-BE1C-5BF6-A467-73DA28738AE8");
 
@@ -37,7 +36,7 @@ public static unsafe class TestDispatcherQueue
     [UnmanagedCallersOnly]
     private static int QueryInterface(IntPtr self, Guid* iid, IntPtr* result)
     {
-        bool known = *iid == IID_IUnknown || *iid == IID_IInspectable || *iid == IID_IAgileObject || *iid == IID_IDispatcherQueue;
+        bool known = *iid == IID_IUnknown || *iid == IID_IAgileObject || *iid == IID_IDispatcherQueue;
         *result = known ? self : IntPtr.Zero;
         return known ? 0 : unchecked((int)0x80004002); // E_NOINTERFACE
     }

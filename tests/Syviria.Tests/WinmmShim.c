@@ -5,6 +5,4 @@ int waveOutPrepareHeader(void *handle, void *header, unsigned int size) { return
 int waveOutUnprepareHeader(void *handle, void *header, unsigned int size) { return 0; }
 int waveOutWrite(void *handle, void *header, unsigned int size) { return 0; }
 int waveOutReset(void *handle) { return 0; }
-int waveOutRestart(void *handle) { return 0; }
-int waveOutPause(void *handle) { return 0; }
 int waveOutClose(void *handle) { return 0; }
