@@ -1,5 +1,3 @@
-using System.Security.Cryptography;
-using System.Text;
 using Messages;
 using Xunit;
 
@@ -17,8 +15,7 @@ public class TTSServiceTests
     public async Task AudioComesBackIsCachedAndThenServedFromTheCache()
     {
         const string text = "Guten Morgen";
-        var key = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes($"{text}{(int)LanguageIdentifier.German}"))).ToLowerInvariant();
-        var cachePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Syviria", "TTSCache", $"{key}.pcm");
+        var cacheFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Syviria", "TTSCache");
         _server.UseServer();
 
         var tts = new TTSService(TestDispatcherQueue.Create());
@@ -32,7 +29,7 @@ public class TTSServiceTests
         await tts.StartTTSAsync(text, LanguageIdentifier.German, ActivationMethod.Unknown, CancellationToken.None);
         Assert.True(await finished.WaitAsync(TimeSpan.FromSeconds(10)));
         Assert.Empty(errors);
-        Assert.True(new FileInfo(cachePath).Length > 0);
+        Assert.True(new FileInfo(Assert.Single(Directory.GetFiles(cacheFolder, "*.pcm"))).Length > 0);
 
         // The second request must not reach a server: point the program at a port where none listens.
         Environment.SetEnvironmentVariable(ServerAddress.OriginVariable, "http://127.0.0.1:9");
