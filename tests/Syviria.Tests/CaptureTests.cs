@@ -2,7 +2,6 @@ using System.Net;
 using App.Messages;
 using Messages;
 using RapidOcrNet;
-using SkiaSharp;
 using Syviria.Core;
 using Xunit;
 
@@ -24,39 +23,10 @@ public class CaptureTests
         return rapid;
     });
 
-    private static byte[] Capture(string text)
-    {
-        using var bitmap = new SKBitmap(640, 56);
-        using (var canvas = new SKCanvas(bitmap))
-        using (var font = new SKFont(SKTypeface.FromFamilyName("DejaVu Sans"), 26))
-        using (var ink = new SKPaint { Color = SKColors.Black, IsAntialias = true })
-        {
-            canvas.Clear(SKColors.White);
-            canvas.DrawText(text, 12, 37, font, ink);
-        }
-        using var png = bitmap.Encode(SKEncodedImageFormat.Png, 100);
-        return png.ToArray();
-    }
-
     // The App as the capture job finds it after launch: its local engines and an empty hash cache.
     private static App AppWithEngines(bool latinProcessor)
     {
-        OCRProcessor latin = null;
-        if (latinProcessor)
-        {
-            var configs = new List<TesseractModelConfig>
-            {
-                new(ScriptIdentifier.Latin, OcrModelType.TesseractFast),
-                new(ScriptIdentifier.Latin, OcrModelType.TesseractNormal),
-            };
-            var tessdata = Directory.CreateTempSubdirectory().FullName;
-            foreach (var config in configs)
-            {
-                File.WriteAllBytes(Path.Combine(tessdata, config.Filename + ".traineddata"), []);
-            }
-            var ocrConfig = ConfigManager.Shared.OcrConfig;
-            latin = ocrConfig != null ? new OCRProcessor(tessdata, configs, ocrConfig) : new OCRProcessor(tessdata, configs);
-        }
+        var latin = latinProcessor ? OcrTests.LatinProcessor(languageData: true) : null;
         return TestWindows.Create<App>(
             ("_ocrProcessorSwapLock", new object()), ("_ocrHashCache", new Dictionary<string, string>()),
             ("_ocrHashOrder", new List<string>()), ("_latinOcrProcessor", latin), ("_rapidOcr", RapidLatin.Value));
@@ -69,7 +39,7 @@ public class CaptureTests
     {
         // The models' first runs: the long deadline covers them.
         OCRProcessor.PromoteDeadline("first capture");
-        var image = Capture(Sentence);
+        var image = OcrTests.Capture(Sentence);
         var app = AppWithEngines(latinProcessor: true);
 
         App.PendingHashTextCacheHit = false;

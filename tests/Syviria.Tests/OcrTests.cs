@@ -14,7 +14,7 @@ public class OcrTests
     ];
 
     // The App's Latin processor over a tessdata folder; with languageData, the Latin language data is there.
-    private static OCRProcessor LatinProcessor(bool languageData)
+    internal static OCRProcessor LatinProcessor(bool languageData)
     {
         var tessdata = Directory.CreateTempSubdirectory().FullName;
         foreach (var config in languageData ? LatinConfigs : [])
@@ -31,26 +31,31 @@ public class OcrTests
     private static Layout Read(OcrModelType model, string text, ScriptIdentifier script = ScriptIdentifier.Latin) =>
         new() { Orientation = model, Name = text, Visible = string.IsNullOrWhiteSpace(text), Categories = { script } };
 
-    // Words of five letters or more: the shipped config lists no valid short words, so any shorter one is flagged.
-    [Fact]
-    public async Task SentenceInACaptureIsRead()
+    // A line of text as a screen capture shows it.
+    internal static byte[] Capture(string text)
     {
-        const string sentence = "Reading helpers translate sentences quickly.";
         using var bitmap = new SKBitmap(640, 56);
         using (var canvas = new SKCanvas(bitmap))
         using (var font = new SKFont(SKTypeface.FromFamilyName("DejaVu Sans"), 26))
         using (var ink = new SKPaint { Color = SKColors.Black, IsAntialias = true })
         {
             canvas.Clear(SKColors.White);
-            canvas.DrawText(sentence, 12, 37, font, ink);
+            canvas.DrawText(text, 12, 37, font, ink);
         }
         using var png = bitmap.Encode(SKEncodedImageFormat.Png, 100);
+        return png.ToArray();
+    }
 
+    // Words of five letters or more: the shipped config lists no valid short words, so any shorter one is flagged.
+    [Fact]
+    public async Task SentenceInACaptureIsRead()
+    {
+        const string sentence = "Reading helpers translate sentences quickly.";
         using var processor = LatinProcessor(true);
         // The models' first run: the App's long deadline covers it.
         OCRProcessor.PromoteDeadline("first capture");
         var landed = new List<Layout>();
-        var results = await processor.ProcessOCRAsync(png.ToArray(), landed.Add, landed.Add);
+        var results = await processor.ProcessOCRAsync(Capture(sentence), landed.Add, landed.Add);
 
         Assert.Equal(sentence, OCRProcessor.BestLocalOcrText(results));
         Assert.Equal(results, landed);
