@@ -280,7 +280,7 @@ namespace Syviria
         }
 
         private static string RapidOcrCjkRecPath => TessdataCacheManager.Shared.PathFor("ch_PP-OCRv5_rec_mobile.onnx");
-        private static string _rapidOcrCjkDictPath => TessdataCacheManager.Shared.PathFor("ppocrv5_dict.txt");
+        private static readonly string _rapidOcrCjkDictPath = Path.Combine(AppContext.BaseDirectory, "models", "v5", "ppocrv5_dict.txt");
 
         private void BuildRapidOcrLatin()
         {
@@ -574,7 +574,7 @@ namespace Syviria
             });
         }
 
-        internal static bool LanguageFamilyAlreadyPresent(LanguageIdentifier lang, List<LanguageIdentifier> existing)
+        private static bool LanguageFamilyAlreadyPresent(LanguageIdentifier lang, List<LanguageIdentifier> existing)
         {
             if (SpanishFamily.Contains(lang))
             {
@@ -636,7 +636,7 @@ namespace Syviria
             return (detected, primary);
         }
 
-        internal static LanguageIdentifier TryMatchLanguageCode(string langTag, Dictionary<string, LanguageIdentifier> codeToId)
+        private static LanguageIdentifier TryMatchLanguageCode(string langTag, Dictionary<string, LanguageIdentifier> codeToId)
         {
             if (codeToId.TryGetValue(langTag, out var exact))
             {

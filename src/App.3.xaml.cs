@@ -287,7 +287,7 @@ public partial class App : Application {
           ? "https://service.example/get-started"
           : "https://service.example/get-started?" + string.Join("&", queryItems);
         try {
-          Process.Start(new ProcessStartInfo { FileName = ServerAddress.For(getStartedUrl), UseShellExecute = true });
+          Process.Start(new ProcessStartInfo { FileName = getStartedUrl, UseShellExecute = true });
         } catch (Exception) {
         }
       }

@@ -482,19 +482,31 @@ namespace Syviria
             });
         }
 
-        // PresetNameWindow's name, then the region the user drags: saved as the selected preset.
-        internal async Task CreatePresetAsync(string presetName, List<int> bypassIds = null, List<string> bypassPpNames = null)
+        // The region the user drags for a new or edited preset: Ran is false without the selector, and the selection
+        // is null unless a region was dragged.
+        private async Task<(bool Ran, SelectionData Selection)> DragPresetRegionAsync(string purpose)
         {
             var selectorPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "selector", "Selector.exe");
             if (!File.Exists(selectorPath))
             {
-                return;
+                return (false, null);
             }
 
-            var imagePath = Path.Combine(Path.GetTempPath(), $"syviria_new_preset_{DateTime.Now:yyyyMMdd_HHmmss_fff}.png");
+            var imagePath = Path.Combine(Path.GetTempPath(), $"syviria_{purpose}_preset_{DateTime.Now:yyyyMMdd_HHmmss_fff}.png");
             var selection = await RunSelectorAsync(selectorPath, imagePath, null);
             TryDeleteFile(imagePath);
-            if (selection == null || !selection.success || selection.width <= 1 || selection.height <= 1)
+            return (true, selection != null && selection.success && selection.width > 1 && selection.height > 1 ? selection : null);
+        }
+
+        // PresetNameWindow's name, then the region the user drags: saved as the selected preset.
+        internal async Task CreatePresetAsync(string presetName, List<int> bypassIds = null, List<string> bypassPpNames = null)
+        {
+            var (ran, selection) = await DragPresetRegionAsync("new");
+            if (!ran)
+            {
+                return;
+            }
+            if (selection == null)
             {
                 _window.DispatcherQueue.TryEnqueue(() => _guideWindow?.NotifyPresetCaptureEmpty(presetName));
                 return;
@@ -526,16 +538,12 @@ namespace Syviria
         private async Task EditSelectedPresetAsync()
         {
             var preset = _selectedPreset;
-            var selectorPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "selector", "Selector.exe");
-            if (preset == null || !File.Exists(selectorPath))
+            if (preset == null)
             {
                 return;
             }
-
-            var imagePath = Path.Combine(Path.GetTempPath(), $"syviria_edit_preset_{DateTime.Now:yyyyMMdd_HHmmss_fff}.png");
-            var selection = await RunSelectorAsync(selectorPath, imagePath, null);
-            TryDeleteFile(imagePath);
-            if (selection == null || !selection.success || selection.width <= 1 || selection.height <= 1)
+            var (_, selection) = await DragPresetRegionAsync("edit");
+            if (selection == null)
             {
                 return;
             }

@@ -207,7 +207,7 @@ namespace Syviria
             return false;
         }
 
-        internal static bool HasNoVisibleText(string text)
+        private static bool HasNoVisibleText(string text)
         {
             if (string.IsNullOrWhiteSpace(text))
             {
@@ -233,7 +233,7 @@ namespace Syviria
         }
 
         // U+FFFC marks embedded objects; drop it, keeping a space between words it separated.
-        internal static string StripEmbeddedObjectPlaceholders(string text)
+        private static string StripEmbeddedObjectPlaceholders(string text)
         {
             if (text == null || text.IndexOf('\uFFFC') < 0)
             {
@@ -750,7 +750,7 @@ namespace Syviria
 
         // Runs every local OCR engine at once; the first result set that settles
         // the race wins, otherwise Latin, then fallback results are weighed in turn.
-        internal async Task<LocalOcrOutput> RunLocalOcrAsync(byte[] imageBytes, ProbeRegion probeRegion = ProbeRegion.Single)
+        private async Task<LocalOcrOutput> RunLocalOcrAsync(byte[] imageBytes, ProbeRegion probeRegion = ProbeRegion.Single)
         {
             var request = new OcrRequestContext();
             request.imageBytes = imageBytes;

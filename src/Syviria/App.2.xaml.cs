@@ -57,7 +57,7 @@ namespace Syviria
         // --- Deferred-verdict probe ---------------------------------------
         // Late local results are graded against the server's text here, off
         // the response path. Bookkeeping only - the response is already out.
-        internal sealed class DeadlineProbe
+        private sealed class DeadlineProbe
         {
             public readonly object Gate = new();
             private List<Layout> _atDeadline;

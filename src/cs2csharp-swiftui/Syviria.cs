@@ -358,7 +358,7 @@ namespace Syviria
             };
         }
 
-        internal bool SubtitleDescribesTheForegroundPage(string? frontmostBrowserKey)
+        private bool SubtitleDescribesTheForegroundPage(string? frontmostBrowserKey)
         {
             var packet = BrowserBridge.Shared.LastPacketContext(frontmostBrowserKey);
             if (packet == null) return false;
@@ -586,7 +586,7 @@ namespace Syviria
                                 ? "https://presets.example/perfect-presets-firefox"
                                 : "https://presets.example/perfect-presets";
 
-                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(ServerAddress.For(targetUrl)) { UseShellExecute = true });
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(targetUrl) { UseShellExecute = true });
                     }
                 };
 
@@ -665,7 +665,7 @@ namespace Syviria
             return screenSetup;
         }
 
-        internal static bool IsMatchingDisplayConfig(ItemList presetConfig, ItemList currentConfig)
+        private static bool IsMatchingDisplayConfig(ItemList presetConfig, ItemList currentConfig)
         {
             // If either preset or current config is empty, allow match
             if (presetConfig.Items.Count == 0 || currentConfig.Items.Count == 0)

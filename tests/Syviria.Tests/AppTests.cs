@@ -8,18 +8,25 @@ namespace Syviria.Tests;
 // The App's helpers on text and languages: they run here, the App around them only on Windows.
 public class AppTests
 {
+    private static string Strip(string text) => (string)TestWindows.Call<App>(null, "StripEmbeddedObjectPlaceholders", text)!;
+    private static bool NoVisibleText(string text) => (bool)TestWindows.Call<App>(null, "HasNoVisibleText", text)!;
+    private static LanguageIdentifier Match(string tag, Dictionary<string, LanguageIdentifier> codes) =>
+        (LanguageIdentifier)TestWindows.Call<App>(null, "TryMatchLanguageCode", tag, codes)!;
+    private static bool FamilyPresent(LanguageIdentifier language, List<LanguageIdentifier> existing) =>
+        (bool)TestWindows.Call<App>(null, "LanguageFamilyAlreadyPresent", language, existing)!;
+
     // Alt+': UI Automation's selection loses the marks of embedded objects (a run of them between two words
     // leaves one space), and a selection of only invisible characters counts as none, so the copy fallback runs.
     [Fact]
     public void SelectedTextDropsEmbeddedObjectMarksAndSeesNothingInInvisibleCharacters()
     {
-        Assert.Equal("Tokyo Osaka", App.StripEmbeddedObjectPlaceholders("Tokyo\uFFFC\uFFFCOsaka"));
-        Assert.Equal("Tokyo ", App.StripEmbeddedObjectPlaceholders("Tokyo \uFFFC"));
-        Assert.Equal("東京", App.StripEmbeddedObjectPlaceholders("\uFFFC東京\uFFFC"));
+        Assert.Equal("Tokyo Osaka", Strip("Tokyo\uFFFC\uFFFCOsaka"));
+        Assert.Equal("Tokyo ", Strip("Tokyo \uFFFC"));
+        Assert.Equal("東京", Strip("\uFFFC東京\uFFFC"));
 
-        Assert.True(App.HasNoVisibleText("\u200B\u00AD \r\n\u2060"));
-        Assert.True(App.HasNoVisibleText(null));
-        Assert.False(App.HasNoVisibleText("\u200Bx"));
+        Assert.True(NoVisibleText("\u200B\u00AD \r\n\u2060"));
+        Assert.True(NoVisibleText(null));
+        Assert.False(NoVisibleText("\u200Bx"));
     }
 
     // Text in Han characters only: the config's indicator strings tell Chinese from Japanese; without one,
@@ -60,13 +67,13 @@ public class AppTests
             ["zh"] = LanguageIdentifier.Chinese, ["zh-HK"] = LanguageIdentifier.Cantonese, ["pt"] = LanguageIdentifier.Portuguese
         };
 
-        Assert.Equal(LanguageIdentifier.Cantonese, App.TryMatchLanguageCode("ZH-hk", codes));
-        Assert.Equal(LanguageIdentifier.Chinese, App.TryMatchLanguageCode("zh-Hant-TW", codes));
-        Assert.Equal(LanguageIdentifier.Portuguese, App.TryMatchLanguageCode("pt-BR", codes));
-        Assert.Equal(LanguageIdentifier.Unknown, App.TryMatchLanguageCode("tlh", codes));
+        Assert.Equal(LanguageIdentifier.Cantonese, Match("ZH-hk", codes));
+        Assert.Equal(LanguageIdentifier.Chinese, Match("zh-Hant-TW", codes));
+        Assert.Equal(LanguageIdentifier.Portuguese, Match("pt-BR", codes));
+        Assert.Equal(LanguageIdentifier.Unknown, Match("tlh", codes));
 
-        Assert.True(App.LanguageFamilyAlreadyPresent(LanguageIdentifier.EuropeanSpanish, new() { LanguageIdentifier.LatamSpanish }));
-        Assert.False(App.LanguageFamilyAlreadyPresent(LanguageIdentifier.Portuguese, new() { LanguageIdentifier.Spanish }));
+        Assert.True(FamilyPresent(LanguageIdentifier.EuropeanSpanish, new() { LanguageIdentifier.LatamSpanish }));
+        Assert.False(FamilyPresent(LanguageIdentifier.Portuguese, new() { LanguageIdentifier.Spanish }));
     }
 
     // Recently analysed languages outside the default Latin ones join the server's source-language options

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Reflection;
 using App.Messages;
 using Messages;
 using RapidOcrNet;
@@ -32,6 +33,9 @@ public class CaptureTests
             ("_ocrHashOrder", new List<string>()), ("_latinOcrProcessor", latin), ("_rapidOcr", RapidLatin.Value));
     }
 
+    private static Task<App.LocalOcrOutput> RunLocalOcr(App app, byte[] image) =>
+        (Task<App.LocalOcrOutput>)TestWindows.Call(app, "RunLocalOcrAsync", image, App.ProbeRegion.Single)!;
+
     // Tesseract and RapidOCR reading the same line settle the race with it; the same capture again is answered
     // from the hash cache without a reading. RapidOCR alone settles nothing: the server reads the capture.
     [Fact]
@@ -43,17 +47,17 @@ public class CaptureTests
         var app = AppWithEngines(latinProcessor: true);
 
         App.PendingHashTextCacheHit = false;
-        var read = await app.RunLocalOcrAsync(image);
+        var read = await RunLocalOcr(app, image);
         Assert.Equal(Sentence, read.BestText);
         Assert.Contains(read.Results, r => r.Orientation is OcrModelType.TesseractFast or OcrModelType.TesseractNormal or OcrModelType.RapidOcr);
         Assert.False(App.PendingHashTextCacheHit);
 
-        var again = await app.RunLocalOcrAsync(image);
+        var again = await RunLocalOcr(app, image);
         Assert.Equal(Sentence, again.BestText);
         Assert.Empty(again.Results);
         Assert.True(App.PendingHashTextCacheHit);
 
-        var rapidOnly = await AppWithEngines(latinProcessor: false).RunLocalOcrAsync(image);
+        var rapidOnly = await RunLocalOcr(AppWithEngines(latinProcessor: false), image);
         Assert.Null(rapidOnly.BestText);
         Assert.Contains(rapidOnly.Results, r => r.Orientation == OcrModelType.RapidOcr && r.Name == Sentence);
     }
@@ -64,14 +68,15 @@ public class CaptureTests
     public async Task LateReadingThatMatchesTheServerLengthensTheDeadline()
     {
         OCRProcessor.DemoteDeadline("a capture the server had to read");
-        var probe = new App.DeadlineProbe(App.ProbeRegion.Single);
-        probe.Arm([
-            new Layout { Orientation = OcrModelType.RapidOcr, Name = Sentence },
-            new Layout { Orientation = OcrModelType.TesseractFast, Flagged = true, Categories = { ScriptIdentifier.Latin } },
-        ]);
-        lock (probe.Gate)
+        var probe = Activator.CreateInstance(typeof(App).GetNestedType("DeadlineProbe", BindingFlags.NonPublic)!, App.ProbeRegion.Single)!;
+        TestWindows.Call(probe, "Arm", new List<Layout>
         {
-            probe.LateLatin.Add(new Layout { Orientation = OcrModelType.TesseractFast, Name = Sentence, Categories = { ScriptIdentifier.Latin } });
+            new() { Orientation = OcrModelType.RapidOcr, Name = Sentence },
+            new() { Orientation = OcrModelType.TesseractFast, Flagged = true, Categories = { ScriptIdentifier.Latin } },
+        });
+        lock (TestWindows.Get<object>(probe, "Gate"))
+        {
+            TestWindows.Get<List<Layout>>(probe, "LateLatin").Add(new Layout { Orientation = OcrModelType.TesseractFast, Name = Sentence, Categories = { ScriptIdentifier.Latin } });
         }
 
         App.ReportServerOcrText(Sentence);
@@ -93,21 +98,23 @@ public class CaptureTests
         return setup;
     }
 
+    private static bool Matches(ItemList preset, ItemList current) => (bool)TestWindows.Call<App>(null, "IsMatchingDisplayConfig", preset, current)!;
+
     // A preset fits the displays it was made on: as many, each found again by one of its names at its scaled size.
     [Fact]
     public void PresetMatchesTheDisplaySetupItWasMadeOn()
     {
         var made = Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY2", 1920, 1080));
 
-        Assert.True(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY2", 1920, 1080), Display(@"\\.\DISPLAY1", 2880, 1800))));
+        Assert.True(Matches(made, Setup(Display(@"\\.\DISPLAY2", 1920, 1080), Display(@"\\.\DISPLAY1", 2880, 1800))));
         var renamed = Display(@"\\.\DISPLAY3", 1920, 1080);
         renamed.Code = @"\\.\DISPLAY2-id";
-        Assert.True(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), renamed)));
-        Assert.True(App.IsMatchingDisplayConfig(new ItemList(), Setup(Display(@"\\.\DISPLAY1", 1920, 1080))));
+        Assert.True(Matches(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), renamed)));
+        Assert.True(Matches(new ItemList(), Setup(Display(@"\\.\DISPLAY1", 1920, 1080))));
 
-        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800))));
-        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY2", 2560, 1440))));
-        Assert.False(App.IsMatchingDisplayConfig(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY4", 1920, 1080))));
+        Assert.False(Matches(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800))));
+        Assert.False(Matches(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY2", 2560, 1440))));
+        Assert.False(Matches(made, Setup(Display(@"\\.\DISPLAY1", 2880, 1800), Display(@"\\.\DISPLAY4", 1920, 1080))));
     }
 
     // The preset manager renames a preset or turns its pausing off in the saved presets and has the App reload them:
@@ -138,21 +145,23 @@ public class CaptureTests
     private static async Task PostPacket(string json) =>
         Assert.Equal(HttpStatusCode.OK, (await BrowserBridgeTests.Post(await BrowserBridgeTests.BridgeOrigin(), json)).StatusCode);
 
+    private static bool Describes(App app, string browser) => (bool)TestWindows.Call(app, "SubtitleDescribesTheForegroundPage", browser)!;
+
     // A subtitle describes the foreground page while its packet is fresh; a page between two captions keeps
     // describing it for the longer gap. A browser that sent nothing describes nothing.
     [Fact]
     public async Task SubtitleDescribesTheForegroundPageWhileItsPacketIsFresh()
     {
         var app = TestWindows.Create<App>();
-        Assert.False(app.SubtitleDescribesTheForegroundPage("opera"));
+        Assert.False(Describes(app, "opera"));
 
         await PostPacket("""{"browser":"vivaldi","type":"update","subtitle":"Bonjour à tous","seq":1}""");
         await PostPacket("""{"browser":"brave","type":"update","subtitle":"","seq":1}""");
-        Assert.True(app.SubtitleDescribesTheForegroundPage("vivaldi"));
-        Assert.True(app.SubtitleDescribesTheForegroundPage("brave"));
+        Assert.True(Describes(app, "vivaldi"));
+        Assert.True(Describes(app, "brave"));
 
         await Task.Delay(1700);
-        Assert.False(app.SubtitleDescribesTheForegroundPage("vivaldi"));
-        Assert.True(app.SubtitleDescribesTheForegroundPage("brave"));
+        Assert.False(Describes(app, "vivaldi"));
+        Assert.True(Describes(app, "brave"));
     }
 }

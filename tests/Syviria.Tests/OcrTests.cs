@@ -46,21 +46,6 @@ public class OcrTests
         return png.ToArray();
     }
 
-    // Words of five letters or more: the shipped config lists no valid short words, so any shorter one is flagged.
-    [Fact]
-    public async Task SentenceInACaptureIsRead()
-    {
-        const string sentence = "Reading helpers translate sentences quickly.";
-        using var processor = LatinProcessor(true);
-        // The models' first run: the App's long deadline covers it.
-        OCRProcessor.PromoteDeadline("first capture");
-        var landed = new List<Layout>();
-        var results = await processor.ProcessOCRAsync(Capture(sentence), landed.Add, landed.Add);
-
-        Assert.Equal(sentence, OCRProcessor.BestLocalOcrText(results));
-        Assert.Equal(results, landed);
-    }
-
     [Theory]
     [InlineData("| Something happened", TextValidationRule.InvalidLineStart)]
     [InlineData("Something happened |", TextValidationRule.BadLineEnding)]

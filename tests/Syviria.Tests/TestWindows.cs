@@ -30,9 +30,9 @@ internal static class TestWindows
     public static T Get<T>(object target, string field) =>
         (T)target.GetType().GetField(field, Members)!.GetValue(target)!;
 
-    /// <summary>Calls a method of T by name; target is null for a static one.</summary>
+    /// <summary>Calls a method of T (or of the target's own type) by name; target is null for a static one.</summary>
     public static object? Call<T>(T? target, string method, params object?[] args) =>
-        typeof(T).GetMethod(method, Members | BindingFlags.Static)!.Invoke(target, args);
+        (target?.GetType() ?? typeof(T)).GetMethod(method, Members | BindingFlags.Static)!.Invoke(target, args);
 
     /// <summary>A WinUI element whose every call succeeds and does nothing; each is a COM object of its own.</summary>
     public static T Element<T>()

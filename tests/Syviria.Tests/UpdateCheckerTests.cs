@@ -34,25 +34,17 @@ public class UpdateCheckerTests
         </AppInstaller>
         """;
 
+    // A newer build is an update; the same build with another revision is not; a broken file or version fails.
     [Fact]
-    public async Task NewerBuildOnTheServerIsAnUpdate()
+    public async Task ServedVersionDecidesTheOutcome()
     {
         var newer = new Version(Current.Major, Current.Minor, Current.Build + 1, 0);
         Assert.Equal(UpdateCheckOutcome.UpdateAvailable, await CheckAgainst(AppInstaller(newer.ToString())));
         Assert.Equal($"{newer.Major}.{newer.Minor}.{newer.Build}", UpdateChecker.AvailableVersion);
-    }
 
-    [Fact]
-    public async Task SameBuildIsUpToDateEvenWithAnotherRevision()
-    {
-        var same = new Version(Current.Major, Current.Minor, Current.Build, 7);
-        Assert.Equal(UpdateCheckOutcome.UpToDate, await CheckAgainst(AppInstaller(same.ToString())));
+        Assert.Equal(UpdateCheckOutcome.UpToDate, await CheckAgainst(AppInstaller(new Version(Current.Major, Current.Minor, Current.Build, 7).ToString())));
         Assert.False(UpdateChecker.HasUpdate);
-    }
 
-    [Fact]
-    public async Task BrokenFileOrMissingVersionFails()
-    {
         Assert.Equal(UpdateCheckOutcome.Failed, await CheckAgainst("<AppInstaller"));
         Assert.Equal(UpdateCheckOutcome.Failed, await CheckAgainst(AppInstaller("not-a-version")));
     }

@@ -17,7 +17,6 @@ namespace Syviria
             "ch_PP-OCRv5_mobile_det.onnx",
             "latin_PP-OCRv5_rec_mobile_infer.onnx",
             "ch_PP-OCRv5_rec_mobile.onnx",
-            "ppocrv5_dict.txt",
         ];
 
         private static readonly HttpClient Http = new();

@@ -13,12 +13,10 @@ public readonly record struct AnalysisCacheKey(string Text, LanguageIdentifier S
 public record CachedAnalysisResult(string ResponseText, string OriginalText, LanguageIdentifier DetectedLanguage, List<LanguageIdentifier> LanguageOptions, LanguageIdentifier SourceLanguage, DateTime CachedAt, string RequestId);
 
 /// <summary>
-/// In-memory cache of finished analyses; the oldest entry makes room once it is full.
+/// In-memory cache of finished analyses.
 /// </summary>
 public class AnalysisCache
 {
-    private const int MaxEntries = 100;
-
     private readonly Dictionary<AnalysisCacheKey, CachedAnalysisResult> _entries = new();
     private readonly object _lock = new();
 
@@ -34,11 +32,6 @@ public class AnalysisCache
     {
         lock (_lock)
         {
-            if (_entries.Count >= MaxEntries && !_entries.ContainsKey(key))
-            {
-                var oldest = _entries.MinBy(entry => entry.Value.CachedAt).Key;
-                _entries.Remove(oldest);
-            }
             _entries[key] = result;
         }
     }

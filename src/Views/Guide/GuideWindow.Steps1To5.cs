@@ -358,7 +358,7 @@ public sealed partial class GuideWindow
                                     !_analysisShownForCurrentExample &&
                                     (SampleTextBox?.SelectedText ?? "").Length == 0)
                                 {
-                                    _currentSentenceIndex = (_currentSentenceIndex + 1) % Math.Max(1, GetSampleSentences(_selectedLanguage).Count);
+                                    _currentSentenceIndex = (_currentSentenceIndex + 1) % GetSampleSentences(_selectedLanguage).Count;
                                     UpdateSampleText();
                                     
                                     await Task.Delay(300);

@@ -43,19 +43,19 @@ namespace Syviria
         private void TermsButton_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
         {
             App.AppendAction(ActionType.OpenedTermsOfUse);
-            _ = Windows.System.Launcher.LaunchUriAsync(new Uri(ServerAddress.For("https://syviria.example/terms")));
+            _ = Windows.System.Launcher.LaunchUriAsync(new Uri("https://syviria.example/terms"));
         }
 
         private void PrivacyButton_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
         {
             App.AppendAction(ActionType.OpenedPrivacyPolicy);
-            _ = Windows.System.Launcher.LaunchUriAsync(new Uri(ServerAddress.For("https://syviria.example/privacy")));
+            _ = Windows.System.Launcher.LaunchUriAsync(new Uri("https://syviria.example/privacy"));
         }
 
         private void ContactButton_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
         {
             App.AppendAction(ActionType.OpenedContact);
-            _ = Windows.System.Launcher.LaunchUriAsync(new Uri(ServerAddress.For("https://syviria.example/contact")));
+            _ = Windows.System.Launcher.LaunchUriAsync(new Uri("https://syviria.example/contact"));
         }
 
         private void InfoIcon_Tapped(object sender, Microsoft.UI.Xaml.Input.TappedRoutedEventArgs e)
