@@ -57,6 +57,11 @@ public sealed partial class GuideWindow : Window
             if (e.Key == Windows.System.VirtualKey.Menu && _currentStep >= 1 && _currentStep <= 3)
             {
                 e.Handled = true;
+                // With AltGr the right Alt comes as Ctrl+Alt, which the Alt-only hotkeys do not take.
+                if (App.HasAltGr && e.KeyStatus.IsExtendedKey && !e.KeyStatus.WasKeyDown)
+                {
+                    NotifyWrongAltKey();
+                }
             }
         };
         

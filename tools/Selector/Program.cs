@@ -5,7 +5,7 @@ namespace Selector
 {
     /// <summary>
     /// The App's screen-region selector.
-    ///   Selector.exe imagePath            the user drags a region over a still of the screens (Esc or a right click cancels)
+    ///   Selector.exe imagePath            the user drags a region over the live screens (Esc or a right click cancels)
     ///   Selector.exe imagePath x,y,w,h    captures that region at once (a preset: CapturePreset.GetRegionArgument())
     /// Saves the capture as PNG at imagePath and writes {"x":..,"y":..,"width":..,"height":..,"success":..} (the App's
     /// SelectionData) to standard output; exits with 0 when a region was captured, else 1. Coordinates are physical pixels.
@@ -22,22 +22,18 @@ namespace Selector
             {
                 if (args.Length == 1)
                 {
-                    var virtualScreen = SystemInformation.VirtualScreen;
-                    using var still = CaptureScreen(virtualScreen);
-                    region = SelectionForm.SelectRegion(still, virtualScreen.Location);
-                    if (!region.IsEmpty)
-                    {
-                        var inStill = region;
-                        inStill.Offset(-virtualScreen.X, -virtualScreen.Y);
-                        using var image = still.Clone(inStill, still.PixelFormat);
-                        image.Save(args[0], ImageFormat.Png);
-                        success = true;
-                    }
+                    region = SelectionForm.SelectRegion();
+                    // The selection windows are closed; the screen is captured once it no longer shows them.
+                    Thread.Sleep(150);
                 }
                 else if (args.Length == 2)
                 {
                     var parts = args[1].Split(',').Select(int.Parse).ToArray();
                     region = new Rectangle(parts[0], parts[1], parts[2], parts[3]);
+                }
+
+                if (!region.IsEmpty)
+                {
                     using var image = CaptureScreen(region);
                     image.Save(args[0], ImageFormat.Png);
                     success = true;
@@ -62,22 +58,18 @@ namespace Selector
     }
 
     /// <summary>
-    /// One borderless window per screen showing the dimmed still; the dragged region shows undimmed with a frame.
+    /// One borderless, translucent window per screen dims the live screen; the dragged region shows undimmed with a frame.
     /// </summary>
     internal sealed class SelectionForm : Form
     {
         private static readonly List<SelectionForm> Forms = new();
         private static Rectangle _selected;
 
-        private readonly Bitmap _still;
-        private readonly Point _origin;
         private Point? _dragStart;
         private Rectangle _selection;
 
-        private SelectionForm(Bitmap still, Point origin, Rectangle screenBounds)
+        private SelectionForm(Rectangle screenBounds)
         {
-            _still = still;
-            _origin = origin;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.Manual;
             AutoScaleMode = AutoScaleMode.None;
@@ -85,18 +77,21 @@ namespace Selector
             TopMost = true;
             DoubleBuffered = true;
             Cursor = Cursors.Cross;
+            BackColor = Color.Black;
+            Opacity = 110 / 255.0;
+            TransparencyKey = Color.Magenta;
             Bounds = screenBounds;
         }
 
         /// <summary>
-        /// Shows the still over every screen until a region is dragged (returned in screen coordinates) or the
-        /// selection is cancelled (Rectangle.Empty).
+        /// Dims every screen until a region is dragged (returned in screen coordinates) or the selection is cancelled
+        /// (Rectangle.Empty).
         /// </summary>
-        internal static Rectangle SelectRegion(Bitmap still, Point origin)
+        internal static Rectangle SelectRegion()
         {
             foreach (var screen in Screen.AllScreens)
             {
-                var form = new SelectionForm(still, origin, screen.Bounds);
+                var form = new SelectionForm(screen.Bounds);
                 Forms.Add(form);
                 form.Show();
             }
@@ -113,18 +108,13 @@ namespace Selector
             Application.ExitThread();
         }
 
+        // The region is painted in the transparency key, so the screen shows through it undimmed.
         protected override void OnPaint(PaintEventArgs e)
         {
-            var source = new Rectangle(Left - _origin.X, Top - _origin.Y, Width, Height);
-            e.Graphics.DrawImage(_still, ClientRectangle, source, GraphicsUnit.Pixel);
-
-            using var dim = new Region(ClientRectangle);
-            var local = new Rectangle(_selection.X - Left, _selection.Y - Top, _selection.Width, _selection.Height);
-            dim.Exclude(local);
-            using var dimBrush = new SolidBrush(Color.FromArgb(110, 0, 0, 0));
-            e.Graphics.FillRegion(dimBrush, dim);
             if (!_selection.IsEmpty)
             {
+                var local = new Rectangle(_selection.X - Left, _selection.Y - Top, _selection.Width, _selection.Height);
+                e.Graphics.FillRectangle(Brushes.Magenta, local);
                 using var pen = new Pen(Color.FromArgb(0, 120, 212), 2);
                 e.Graphics.DrawRectangle(pen, local);
             }
