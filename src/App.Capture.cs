@@ -608,6 +608,22 @@ namespace Syviria
             _mediaPausedAt = null;
         }
 
+        // The subtitles analysed from the perfect-preset nudge's "Analyze Current Subtitles": when their window closes,
+        // a popup tells the hotkey that analyses them.
+        private void ShowAnalyzeSubtitlesFollowUp(object sender, EventArgs e)
+        {
+            if (!_showAnalyzeSubtitlesFollowUp)
+            {
+                return;
+            }
+
+            _showAnalyzeSubtitlesFollowUp = false;
+            AppendAction(ActionType.AnalyzeCurrentSubtitlesFollowUpShown);
+            GetCursorPos(out POINT cursor);
+            ShowTemporaryPopupBlack(SubstituteHotkeyLabels(LocalizationManager.Shared.Loc(
+                MessageKey.AnalyzeCurrentSubtitlesFollowUpWindowsOrLinux, "Press Alt + . to Analyze Current Subtitles")), cursor.X, cursor.Y, 1, 1);
+        }
+
         // --- Watchers started at launch ---------------------------------------
 
         private delegate void WinEventDelegate(nint hWinEventHook, uint eventType, nint hwnd, int idObject, int idChild, uint dwEventThread, uint dwmsEventTime);
@@ -648,6 +664,8 @@ namespace Syviria
 
             StreamingWindow.AnalysisWindowHidden += ResumeMediaAfterAnalysis;
             StreamingWindow.AnalysisWindowHiddenWithError += ResumeMediaAfterAnalysis;
+            StreamingWindow.AnalysisWindowHidden += ShowAnalyzeSubtitlesFollowUp;
+            StreamingWindow.AnalysisWindowHiddenWithError += ShowAnalyzeSubtitlesFollowUp;
             StreamingWindow.NonLatinScriptDetected += script =>
             {
                 Volatile.Write(ref _sessionFallbackScript, (int)script);

@@ -381,6 +381,12 @@ public class BrowserBridge
     private static void SetBrowserReceivedPref(string browserKey)
     {
         var prefs = PreferencesManager.Shared;
+        // A packet from the extension: perfect presets are in use in this browser.
+        var browser = BrowserFromName(browserKey);
+        if (!prefs.HasEnabledPerfectPresets)
+            prefs.HasEnabledPerfectPresets = true;
+        if (!prefs.BrowsersWithPerfectPresetsEnabled.Contains(browser))
+            prefs.BrowsersWithPerfectPresetsEnabled = prefs.BrowsersWithPerfectPresetsEnabled.Append(browser).ToList();
         switch (browserKey)
         {
             case "chrome":

@@ -26,6 +26,10 @@ public static class StandInServer
         app.MapPost("/analyze", context => Analysis.AnswerAsync(context, history));
         app.MapPost("/tts", Speech.AnswerAsync);
 
+        // The sign-in page, without accounts or passwords: back to the app's redirect_uri with a fresh temporary token.
+        app.MapGet("/auth/desktop-login", (string? redirect_uri) => Results.Redirect(
+            $"{redirect_uri ?? "syviria:/auth-callback"}?token={Convert.ToHexStringLower(RandomNumberGenerator.GetBytes(16))}"));
+
         // The sign-in link's temporary token for the user's profile and lasting token.
         app.MapPost("/auth/token", async context =>
         {

@@ -108,3 +108,26 @@ public class AppTests
         }
     }
 }
+
+// The launch while onboarding runs: the onboarding token from the stand-in, which the analyses then carry.
+[Collection("Server setting")]
+public class AppLaunchTests(StandInServerFixture server)
+{
+    [Fact]
+    public async Task LaunchObtainsTheOnboardingTokenOnceAndAnalysesCarryIt()
+    {
+        server.UseServer();
+        PreferencesManager.Shared.OnboardingToken = "";
+        server.Requests.Clear();
+        TestWindows.PreferLanguages("en-US"); // the token request names them
+
+        await (Task)TestWindows.Call<App>(null, "EnsureOnboardingTokenAsync")!;
+        await (Task)TestWindows.Call<App>(null, "EnsureOnboardingTokenAsync")!;
+        await new AnalysisService().RequestAnalysisAsync("Hello there.", ActivationMethod.Unknown, LanguageIdentifier.Unknown);
+
+        string token = PreferencesManager.Shared.OnboardingToken;
+        Assert.Single(server.Requests, r => r.Path == "/onboarding/challenge");
+        Assert.Contains(("/analyze", $"Bearer {token}"), server.Requests);
+        Assert.NotEmpty(token);
+    }
+}

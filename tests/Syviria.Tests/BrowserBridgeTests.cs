@@ -46,6 +46,8 @@ public class BrowserBridgeTests
         Assert.Equal(("Bonjour à tous", "YouTube", "firefox"), BrowserBridge.Shared.GetBestSubtitleWithPresetName("firefox"));
         Assert.Contains(BrowserType.Firefox, BrowserBridge.Shared.ConnectedBrowsers);
         Assert.True(PreferencesManager.Shared.HasReceivedFirefoxPerfectPresetMessage);
+        Assert.True(PreferencesManager.Shared.HasEnabledPerfectPresets);
+        Assert.Contains(BrowserType.Firefox, PreferencesManager.Shared.BrowsersWithPerfectPresetsEnabled);
 
         // An empty update keeps the last subtitle; a packet older than the last one applied is dropped.
         await Post(origin, """{"browser":"firefox","type":"update","subtitle":"","seq":2}""");

@@ -1,4 +1,5 @@
 extern alias server;
+using System.Collections.Concurrent;
 using Microsoft.AspNetCore.Builder;
 using Xunit;
 
@@ -14,9 +15,17 @@ public sealed class StandInServerFixture : IAsyncLifetime
 
     public string Address { get; private set; }
 
+    /// <summary>The path and Authorization header of each request the stand-in got.</summary>
+    public ConcurrentQueue<(string Path, string Authorization)> Requests { get; } = new();
+
     public async Task InitializeAsync()
     {
         _app = server::SyviriaServer.StandInServer.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default", "Warning" });
+        _app.Use((context, next) =>
+        {
+            Requests.Enqueue((context.Request.Path, context.Request.Headers.Authorization.ToString()));
+            return next(context);
+        });
         await _app.StartAsync();
         Address = _app.Urls.First();
     }

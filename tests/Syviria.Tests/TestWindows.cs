@@ -43,6 +43,25 @@ internal static class TestWindows
         return (T)typeof(T).GetConstructor(Members, new[] { typeof(IObjectReference) })!.Invoke(new object[] { objRef });
     }
 
+    /// <summary>
+    /// WinRT's GlobalizationPreferences (Windows only) answered here: its Languages (the getter in slot 9 of its
+    /// statics) are those given; the statics' other calls succeed and do nothing.
+    /// </summary>
+    public static void PreferLanguages(params string[] languages)
+    {
+        IntPtr list = MarshalInspectable<object>.FromManaged(languages.ToList());
+        IntPtr vtable = Marshal.AllocHGlobal(16 * IntPtr.Size), statics = Marshal.AllocHGlobal(IntPtr.Size);
+        for (int i = 0; i < 16; i++)
+            Marshal.WriteIntPtr(vtable, i * IntPtr.Size, Marshal.ReadIntPtr(AcceptingVtable.Value, i * IntPtr.Size));
+        _languagesGetter = (self, result) => { Marshal.WriteIntPtr(result, list); return 0; };
+        Marshal.WriteIntPtr(vtable, 9 * IntPtr.Size, Marshal.GetFunctionPointerForDelegate(_languagesGetter));
+        Marshal.WriteIntPtr(statics, vtable);
+        ActivationFactory.ActivationHandler = (name, iid) => name == "Windows.System.UserProfile.GlobalizationPreferences" ? statics : IntPtr.Zero;
+    }
+
+    private delegate int GetterFn(IntPtr self, IntPtr result);
+    private static GetterFn _languagesGetter;
+
     private delegate int QueryInterfaceFn(IntPtr self, ref Guid iid, out IntPtr result);
     private delegate uint RefCountFn(IntPtr self);
     private delegate int AcceptFn(IntPtr self);
