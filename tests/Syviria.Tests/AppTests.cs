@@ -121,15 +121,15 @@ public class AppTests
 public class AppLaunchTests(StandInServerFixture server)
 {
     [Fact]
-    public async Task LaunchObtainsTheOnboardingTokenOnceAndAnalysesCarryIt()
+    public async Task OnboardingTokenIsObtainedOnceAndAnalysesCarryIt()
     {
         server.UseServer();
         PreferencesManager.Shared.OnboardingToken = "";
         server.Requests.Clear();
         TestWindows.PreferLanguages("en-US"); // the token request names them
 
-        await (Task)TestWindows.Call<App>(null, "EnsureOnboardingTokenAsync")!;
-        await (Task)TestWindows.Call<App>(null, "EnsureOnboardingTokenAsync")!;
+        await OnboardingManager.EnsureHasTokenAsync();
+        await OnboardingManager.EnsureHasTokenAsync();
         await new AnalysisService().RequestAnalysisAsync("Hello there.", ActivationMethod.Unknown, LanguageIdentifier.Unknown);
 
         string token = PreferencesManager.Shared.OnboardingToken;
