@@ -641,7 +641,7 @@ namespace Syviria
             DispatcherQueue.TryEnqueue(() =>
             {
                 // Skip if user changed source language while request was in-flight
-                if (_analysisService.LastAnalyzeRequest.Kind != _currentSourceLanguage)
+                if (_analysisService.LastAnalyzeRequest.Kind != LanguageIdentifier.Unknown && _analysisService.LastAnalyzeRequest.Kind != _currentSourceLanguage)
                 {
                     return;
                 }

@@ -1,4 +1,5 @@
 using Messages;
+using Syviria.Database;
 using Xunit;
 
 namespace Syviria.Tests;
@@ -8,19 +9,37 @@ public class AnalysisServiceTests
 {
     public AnalysisServiceTests(StandInServerFixture server) => server.UseServer();
 
+    // The text's language is left to the server. The analysis window takes the language the server found, as its
+    // metadata handler does, and saves the finished analysis to the history database.
     [Fact]
-    public async Task SentenceStreamsMetadataThenGrowingTextThenDone()
+    public async Task SentenceStreamsMetadataThenGrowingTextThenDoneAndTheWindowSavesIt()
     {
+        const string sentence = "The cat sat on the mat. It slept.";
         var service = new AnalysisService();
+        var window = TestWindows.Create<StreamingWindow>(("_analysisService", service), ("_analysisCache", new AnalysisCache()),
+            ("_database", new Lazy<AnalysisDatabase>(() => new AnalysisDatabase())), ("_languageOptions", new List<LanguageIdentifier>()),
+            ("_originalRequestText", sentence), ("_currentProcessedRequestText", sentence));
+        TestDispatcherQueue.Attach(window);
+        var saved = new TaskCompletionSource();
+        EventHandler onSaved = (_, _) => saved.TrySetResult();
         var events = new List<string>();
         var updates = new List<string>();
         string finalText = null;
-        service.OnMetadataReceived += metadata => events.Add("metadata");
+        service.OnMetadataReceived += metadata => { events.Add("metadata"); TestWindows.Set(window, "_currentSourceLanguage", metadata.Tags[0]); };
         service.OnTextUpdate += text => { events.Add("text"); updates.Add(text); };
-        service.OnDone += (text, metadata) => { events.Add("done"); finalText = text; };
+        service.OnDone += (text, metadata) => { events.Add("done"); finalText = text; TestWindows.Call(window, "HandleAnalysisDone", text, metadata); };
         service.OnError += (header, body, button) => events.Add($"error {header}: {body}");
 
-        await service.RequestAnalysisAsync("The cat sat on the mat. It slept.", ActivationMethod.Unknown, LanguageIdentifier.Unknown);
+        StreamingWindow.AnalysisSaved += onSaved;
+        try
+        {
+            await service.RequestAnalysisAsync(sentence, ActivationMethod.Unknown, LanguageIdentifier.Unknown);
+            await saved.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        }
+        finally
+        {
+            StreamingWindow.AnalysisSaved -= onSaved;
+        }
 
         Assert.Equal("metadata", events[0]);
         Assert.Equal("done", events[^1]);
@@ -30,6 +49,7 @@ public class AnalysisServiceTests
             Assert.StartsWith(updates[i - 1], updates[i]);
         Assert.Equal(updates[^1], finalText);
         Assert.Contains("slept", finalText);
+        Assert.Contains(service.LastRequestId, new AnalysisDatabase().GetExistingRequestIds());
     }
 
     [Fact]
