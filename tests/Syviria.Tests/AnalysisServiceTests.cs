@@ -52,6 +52,26 @@ public class AnalysisServiceTests
         Assert.Contains(service.LastRequestId, new AnalysisDatabase().GetExistingRequestIds());
     }
 
+    // The request carries the preferences kept for the server, a romanization switch among them.
+    [Fact]
+    public async Task RequestCarriesThePreferences()
+    {
+        using var server = new LocalServer(path => (200, Array.Empty<byte>()));
+        Environment.SetEnvironmentVariable(ServerAddress.OriginVariable, server.Origin);
+        PreferencesManager.Shared.SetRomanizationEnabled(false, LanguageIdentifier.Japanese);
+        try
+        {
+            await new AnalysisService().RequestAnalysisAsync("猫が寝た", ActivationMethod.Unknown, LanguageIdentifier.Japanese);
+        }
+        finally
+        {
+            PreferencesManager.Shared.SetRomanizationEnabled(true, LanguageIdentifier.Japanese);
+        }
+
+        var request = ProtoRecord.Parser.ParseFrom(server.LastBody);
+        Assert.Equal(new[] { LanguageIdentifier.Japanese }, request.Details.Extras);
+    }
+
     [Fact]
     public async Task ErrorAnswerRaisesOnErrorWithItsHeaderAndBody()
     {

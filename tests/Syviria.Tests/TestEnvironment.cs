@@ -25,6 +25,9 @@ internal sealed class LocalServer : IDisposable
 
     public string Origin { get; }
 
+    /// <summary>The body of the last request it answered.</summary>
+    public byte[] LastBody { get; private set; }
+
     public LocalServer(Func<string, (int Status, byte[] Body)> respond)
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -42,6 +45,9 @@ internal sealed class LocalServer : IDisposable
                 HttpListenerContext context;
                 try { context = await _listener.GetContextAsync(); }
                 catch (Exception) { return; }
+                var received = new MemoryStream();
+                await context.Request.InputStream.CopyToAsync(received);
+                LastBody = received.ToArray();
                 var (status, body) = respond(context.Request.Url!.PathAndQuery);
                 context.Response.StatusCode = status;
                 await context.Response.OutputStream.WriteAsync(body);

@@ -56,6 +56,7 @@ public class AnalysisService
             Source = ppBrowser ?? "",
             Reference = latencyRequestId ?? "",
             Label = GetDeviceModel(),
+            Details = PreferencesManager.Shared.Preferences,
         };
         if (triggeringProcess != null)
             request.Payload = ByteString.CopyFrom(triggeringProcess);
