@@ -109,6 +109,7 @@ public sealed partial class StreamingWindow : Window
 
         // Don't use cache when the guide is open.
         var isGuideOpen = (Microsoft.UI.Xaml.Application.Current as App)?.IsGuideOpen == true;
+        _isGuideSession = isGuideOpen;
         if (imageData == null && !isGuideOpen)
         {
             _requestRomanizationFingerprint = PreferencesManager.Shared.RomanizationDisabledFingerprint();
