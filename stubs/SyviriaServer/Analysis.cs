@@ -74,11 +74,11 @@ public static class Analysis
         var body = context.Response.Body;
         var token = context.RequestAborted;
 
-        // No OCR here: the text read from an image is the best the client's own OCR found.
+        // No OCR here: the text read from an image is the longest the client's own OCR found, runs flagged or in error left out.
         string text = request.Identifier;
         if (hasImage)
         {
-            string ocrText = request.Items.Where(l => !l.Visible).Select(l => l.Name).MaxBy(t => t.Length) ?? "";
+            string ocrText = request.Items.Where(l => !l.Visible && !l.Flagged && !l.Statuses.Contains(TextValidationRule.TesseractOcrError)).Select(l => l.Name).MaxBy(t => t.Length) ?? "";
             if (string.IsNullOrWhiteSpace(text)) text = ocrText;
             await WriteAsync(body, new Chunk { Kind = DataType.OcrResponse, Payload = new Envelope4 { Label = ocrText } }, token);
         }
