@@ -22,6 +22,9 @@ namespace Syviria;
 /// </summary>
 public sealed partial class GuideWindow : Window
 {
+    // Step index of the view currently shown (-1 for Welcome, which the window opens on), used for duration tracking
+    private int _shownStep = -1;
+
     /// <summary>
     /// Get emoji flag for a language based on user's country
     /// </summary>
@@ -303,14 +306,15 @@ public sealed partial class GuideWindow : Window
         // Hide progress indicators on Welcome view
         ProgressIndicatorPanel.Visibility = viewName == "Welcome" ? Visibility.Collapsed : Visibility.Visible;
 
-        // Record time spent on previous view
-        if (_stepStartTime.HasValue)
+        // Record time spent on previous view (Welcome time is recorded by the Get Started handler)
+        int prevStep = _shownStep;
+        if (_stepStartTime.HasValue && prevStep >= 0)
         {
             var durationMs = (long)(DateTime.UtcNow - _stepStartTime.Value).TotalMilliseconds;
-            AppendAction(ActionType.OnboardingStepDuration, durationMs, $"step_{_currentStep}");
+            AppendAction(ActionType.OnboardingStepDuration, durationMs, $"step_{prevStep}");
             if (!PreferencesManager.Shared.HasCompletedOnboarding)
             {
-                switch (_currentStep)
+                switch (prevStep)
                 {
                     case 0: PreferencesManager.Shared.LanguageSelectionStepDurationMs = durationMs; break;
                     case 1: PreferencesManager.Shared.AstStepDurationMs = durationMs; break;
@@ -322,6 +326,17 @@ public sealed partial class GuideWindow : Window
             }
         }
         _stepStartTime = DateTime.UtcNow;
+        _shownStep = viewName switch
+        {
+            "Welcome" => -1,
+            "LanguageSelection" => 0,
+            "AnalyzeSelectedText" => 1,
+            "AnalyzeCapturedText" => 2,
+            "Presets" => 3,
+            "DiscoverySource" => 4,
+            "Completion" => 5,
+            _ => _currentStep
+        };
 
         if (viewName == "LanguageSelection")
         {
