@@ -30,6 +30,12 @@ namespace Syviria
             // 失去激活后延迟关闭：给字体下拉框等时间完成切换
             // Delayed close on deactivation: give enough time for dropdown/focus transitions
             Microsoft.UI.Xaml.DispatcherTimer? deactivateTimer = null;
+            bool isClosed = false;
+            this.Closed += (_, _) =>
+            {
+                isClosed = true;
+                deactivateTimer?.Stop();
+            };
             
             this.Activated += (s, e) =>
             {
@@ -47,7 +53,10 @@ namespace Syviria
                 deactivateTimer.Tick += (_, _) =>
                 {
                     deactivateTimer.Stop();
-                    this.Close();
+                    if (!isClosed)
+                    {
+                        this.Close();
+                    }
                 };
                 deactivateTimer.Start();
             };
