@@ -5,6 +5,7 @@ using Microsoft.Windows.AppLifecycle;
 using Windows.ApplicationModel.Activation;
 using Sentry;
 using System;
+using System.Threading.Tasks;
 
 namespace Syviria
 {
@@ -81,7 +82,7 @@ namespace Syviria
             }
 
             // 不是主实例：重定向到已有实例后，当前进程应直接返回，不要启动新 UI
-            mainInstance.RedirectActivationToAsync(args).AsTask().GetAwaiter().GetResult();
+            Task.Run(() => mainInstance.RedirectActivationToAsync(args).AsTask()).GetAwaiter().GetResult();
             return false;
         }
     }
