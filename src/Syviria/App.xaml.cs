@@ -17,6 +17,9 @@ namespace Syviria
 {
     public partial class App : Application, Microsoft.UI.Xaml.Markup.IXamlMetadataProvider
     {
+        private ActivationMethod _lastStreamingActivationMethod;
+        private StreamingWindow _serverOcrEmptyWindow;
+
         private Layout RunRapidOcr(byte[] imageBytes)
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
@@ -126,9 +129,14 @@ namespace Syviria
             if (_streamingWindow == null)
             {
                 _streamingWindow = new StreamingWindow();
+            }
+
+            if (_serverOcrEmptyWindow != _streamingWindow)
+            {
+                _serverOcrEmptyWindow = _streamingWindow;
                 _streamingWindow.OnServerOcrEmpty += () =>
                 {
-                    if (_selectedPreset != null && (activationMethod == ActivationMethod.AnalyzePreset || activationMethod == ActivationMethod.AnalyzePerfectPreset))
+                    if (_selectedPreset != null && (_lastStreamingActivationMethod == ActivationMethod.AnalyzePreset || _lastStreamingActivationMethod == ActivationMethod.AnalyzePerfectPreset))
                     {
                         HandleNoTextDetected((int)_selectedPreset.RectX, (int)_selectedPreset.RectY, (int)_selectedPreset.RectWidth, (int)_selectedPreset.RectHeight);
                         return;
@@ -144,6 +152,8 @@ namespace Syviria
                     HandleNoTextDetected(cursor.X, cursor.Y, 1, 1);
                 };
             }
+
+            _lastStreamingActivationMethod = activationMethod;
 
             if (!NetworkStatus.Shared.IsConnected)
             {
