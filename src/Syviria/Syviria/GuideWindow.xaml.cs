@@ -51,6 +51,10 @@ namespace Syviria
 
             sb.Children.Add(animOpacity);
             sb.Begin();
+            if (ContinueFromDiscoveryButton.RenderTransform is TranslateTransform)
+            {
+                AnimateTranslateY(ContinueFromDiscoveryButton, currentY, 0, 400);
+            }
         }
 
         private void ShowOtherOptions_Click(object sender, RoutedEventArgs e)
