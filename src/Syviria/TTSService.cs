@@ -258,7 +258,7 @@ public class TTSService
                     {
                         var pcmBytes = new byte[samplesPerChannel * 2];
                         Buffer.BlockCopy(pcmBuffer, 0, pcmBytes, 0, pcmBytes.Length);
-                        _bufferedWaveProvider?.AddSamples(pcmBytes, 0, pcmBytes.Length);
+                        await AddSamplesAsync(pcmBytes, pcmBytes.Length, token);
 
                         if (!playbackStarted)
                         {
@@ -285,6 +285,8 @@ public class TTSService
         {
             var pcmData = File.ReadAllBytes(path);
             StartWaveOut();
+            if (_bufferedWaveProvider != null && _bufferedWaveProvider.BufferLength < pcmData.Length)
+                _bufferedWaveProvider.BufferLength = pcmData.Length;
             _bufferedWaveProvider?.AddSamples(pcmData, 0, pcmData.Length);
             EnsureWaveOutPlaying();
             _isPlaying = true;
@@ -387,7 +389,7 @@ public class TTSService
                     {
                         var pcmBytes = new byte[samplesPerChannel * 2];
                         Buffer.BlockCopy(pcmBuffer, 0, pcmBytes, 0, pcmBytes.Length);
-                        _bufferedWaveProvider?.AddSamples(pcmBytes, 0, pcmBytes.Length);
+                        await AddSamplesAsync(pcmBytes, pcmBytes.Length, token);
 
                         if (!playbackStarted)
                         {
@@ -425,7 +427,7 @@ public class TTSService
                 break;
 
             allDataStream.Write(readBuffer, 0, bytesRead);
-            _bufferedWaveProvider?.AddSamples(readBuffer, 0, bytesRead);
+            await AddSamplesAsync(readBuffer, bytesRead, token);
 
             if (!playbackStarted)
             {
@@ -451,6 +453,26 @@ public class TTSService
         };
         _waveOut = new WaveOutEvent();
         _waveOut.Init(_bufferedWaveProvider);
+    }
+
+    private async Task AddSamplesAsync(byte[] data, int count, CancellationToken token)
+    {
+        var provider = _bufferedWaveProvider;
+        if (provider == null) return;
+        var offset = 0;
+        while (offset < count)
+        {
+            var space = provider.BufferLength - provider.BufferedBytes;
+            if (space <= 0)
+            {
+                EnsureWaveOutPlaying();
+                await Task.Delay(50, token);
+                continue;
+            }
+            var n = Math.Min(space, count - offset);
+            provider.AddSamples(data, offset, n);
+            offset += n;
+        }
     }
 
     private void EnsureWaveOutPlaying()

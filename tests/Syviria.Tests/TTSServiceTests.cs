@@ -37,5 +37,15 @@ public class TTSServiceTests
         Assert.True(await finished.WaitAsync(TimeSpan.FromSeconds(10)));
         Assert.Empty(errors);
         Assert.Equal(2, started);
+
+        // Speech longer than the 30 s playback buffer (about 32 s here) streams in and replays from the cache whole.
+        string longText = string.Join(" ", Enumerable.Repeat(text, 28));
+        _server.UseServer();
+        await tts.StartTTSAsync(longText, LanguageIdentifier.German, ActivationMethod.Unknown, CancellationToken.None);
+        Environment.SetEnvironmentVariable(ServerAddress.OriginVariable, "http://127.0.0.1:9");
+        await tts.StartTTSAsync(longText, LanguageIdentifier.German, ActivationMethod.Unknown, CancellationToken.None);
+        tts.Stop();
+        Assert.Empty(errors);
+        Assert.Equal(4, started);
     }
 }
