@@ -156,7 +156,8 @@ namespace Syviria
                             if (selected.Count >= 2)
                                 selected.RemoveAt(selected.Count - 1);
                             selected.Insert(0, lang.Kind);
-                            flyout.Hide();
+                            RefreshSelectedSection();
+                            RefreshAvailableList(searchBox.Text);
                         }
                     };
 
