@@ -36,6 +36,7 @@ public sealed partial class TrayMenuWindow : Window
     private bool _presetsExpanded;
     private bool _hasPresets;
     private DispatcherTimer? _deactivateTimer;
+    private bool _isClosed;
     private int _menuWidth = 360;
 
     public TrayMenuWindow()
@@ -51,6 +52,7 @@ public sealed partial class TrayMenuWindow : Window
         LocalizeMenu();
 
         Activated += TrayMenuWindow_Activated;
+        Closed += (_, _) => _isClosed = true;
     }
 
     private void LocalizeMenu()
@@ -323,7 +325,10 @@ public sealed partial class TrayMenuWindow : Window
             _deactivateTimer.Tick += (_, _) =>
             {
                 _deactivateTimer?.Stop();
-                Close();
+                if (!_isClosed)
+                {
+                    Close();
+                }
             };
             _deactivateTimer.Start();
         }
