@@ -602,7 +602,7 @@ namespace Syviria
                 var primaryCandidates = new HashSet<LanguageIdentifier>();
                 foreach (var entry in config.Zones)
                 {
-                    if (entry.Hidden)
+                    if (entry.IsAppLanguage)
                     {
                         primaryCandidates.Add(entry.Kind);
                     }

@@ -40,7 +40,7 @@ namespace Syviria
             var searchPlaceholder = loc.Loc(MessageKey.SearchLanguagesLabelText, "Search languages...");
 
             var allLanguages = ConfigManager.Shared.SupportedLanguages
-                .Where(sl => sl.ReadOnly)
+                .Where(sl => sl.IsResponseLanguage)
                 .Select(sl => new { sl.Kind, Name = loc.LocLanguage(sl.Kind), Popularity = sl.Count })
                 .Where(l => !string.IsNullOrEmpty(l.Name))
                 .OrderByDescending(l => l.Popularity)
@@ -387,7 +387,7 @@ namespace Syviria
         {
             var loc = LocalizationManager.Shared;
             var allLanguages = ConfigManager.Shared.SupportedLanguages
-                .Where(sl => sl.Pinned)
+                .Where(sl => sl.IsSourceLanguage)
                 .Select(sl => new { sl.Kind, Name = loc.LocLanguage(sl.Kind), Popularity = sl.Count })
                 .OrderByDescending(l => l.Popularity)
                 .ThenBy(l => l.Name)

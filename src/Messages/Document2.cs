@@ -241,9 +241,9 @@ namespace Messages
             footer_ = other.footer_;
             count_ = other.count_;
             mode_ = other.mode_;
-            hidden_ = other.hidden_;
-            pinned_ = other.pinned_;
-            readOnly_ = other.readOnly_;
+            isAppLanguage_ = other.isAppLanguage_;
+            isSourceLanguage_ = other.isSourceLanguage_;
+            isResponseLanguage_ = other.isResponseLanguage_;
             status_ = other.status_;
             _unknownFields = Google.Protobuf.UnknownFieldSet.Clone(other._unknownFields);
         }
@@ -441,42 +441,42 @@ namespace Messages
             }
         }
 
-        private bool hidden_;
+        private bool isAppLanguage_;
         [global::System.Diagnostics.DebuggerNonUserCode]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
 
-        public bool Hidden
+        public bool IsAppLanguage
         {
-            get { return hidden_; }
+            get { return isAppLanguage_; }
             set
             {
-                hidden_ = value;
+                isAppLanguage_ = value;
             }
         }
 
-        private bool pinned_;
+        private bool isSourceLanguage_;
         [global::System.Diagnostics.DebuggerNonUserCode]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
 
-        public bool Pinned
+        public bool IsSourceLanguage
         {
-            get { return pinned_; }
+            get { return isSourceLanguage_; }
             set
             {
-                pinned_ = value;
+                isSourceLanguage_ = value;
             }
         }
 
-        private bool readOnly_;
+        private bool isResponseLanguage_;
         [global::System.Diagnostics.DebuggerNonUserCode]
         [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
 
-        public bool ReadOnly
+        public bool IsResponseLanguage
         {
-            get { return readOnly_; }
+            get { return isResponseLanguage_; }
             set
             {
-                readOnly_ = value;
+                isResponseLanguage_ = value;
             }
         }
 
@@ -527,9 +527,9 @@ namespace Messages
             if (Footer != other.Footer) return false;
             if (Count != other.Count) return false;
             if (Mode != other.Mode) return false;
-            if (Hidden != other.Hidden) return false;
-            if (Pinned != other.Pinned) return false;
-            if (ReadOnly != other.ReadOnly) return false;
+            if (IsAppLanguage != other.IsAppLanguage) return false;
+            if (IsSourceLanguage != other.IsSourceLanguage) return false;
+            if (IsResponseLanguage != other.IsResponseLanguage) return false;
             if (Status != other.Status) return false;
             return Equals(_unknownFields, other._unknownFields);
         }
@@ -554,9 +554,9 @@ namespace Messages
             if (Footer.Length != 0) hash ^= Footer.GetHashCode();
             if (Count != 0) hash ^= Count.GetHashCode();
             if (Mode != global::Messages.MessageKey.MessageIdentifierUnknown) hash ^= Mode.GetHashCode();
-            if (Hidden != false) hash ^= Hidden.GetHashCode();
-            if (Pinned != false) hash ^= Pinned.GetHashCode();
-            if (ReadOnly != false) hash ^= ReadOnly.GetHashCode();
+            if (IsAppLanguage != false) hash ^= IsAppLanguage.GetHashCode();
+            if (IsSourceLanguage != false) hash ^= IsSourceLanguage.GetHashCode();
+            if (IsResponseLanguage != false) hash ^= IsResponseLanguage.GetHashCode();
             if (Status != global::Messages.LanguageIdentifier.Unknown) hash ^= Status.GetHashCode();
             if (_unknownFields != null)
             {
@@ -627,17 +627,17 @@ namespace Messages
                 output.WriteRawTag(120);
                 output.WriteEnum((int) Mode);
             }
-            if (Hidden != false) {
+            if (IsAppLanguage != false) {
                 output.WriteRawTag(128, 1);
-                output.WriteBool(Hidden);
+                output.WriteBool(IsAppLanguage);
             }
-            if (Pinned != false) {
+            if (IsSourceLanguage != false) {
                 output.WriteRawTag(136, 1);
-                output.WriteBool(Pinned);
+                output.WriteBool(IsSourceLanguage);
             }
-            if (ReadOnly != false) {
+            if (IsResponseLanguage != false) {
                 output.WriteRawTag(144, 1);
-                output.WriteBool(ReadOnly);
+                output.WriteBool(IsResponseLanguage);
             }
             if (Status != global::Messages.LanguageIdentifier.Unknown) {
                 output.WriteRawTag(152, 1);
@@ -692,13 +692,13 @@ namespace Messages
             if (Mode != global::Messages.MessageKey.MessageIdentifierUnknown) {
                 size += 1 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int) Mode);
             }
-            if (Hidden != false) {
+            if (IsAppLanguage != false) {
                 size += 2 + 1;
             }
-            if (Pinned != false) {
+            if (IsSourceLanguage != false) {
                 size += 2 + 1;
             }
-            if (ReadOnly != false) {
+            if (IsResponseLanguage != false) {
                 size += 2 + 1;
             }
             if (Status != global::Messages.LanguageIdentifier.Unknown) {
@@ -757,14 +757,14 @@ namespace Messages
             if (other.Mode != global::Messages.MessageKey.MessageIdentifierUnknown) {
                 Mode = other.Mode;
             }
-            if (other.Hidden != false) {
-                Hidden = other.Hidden;
+            if (other.IsAppLanguage != false) {
+                IsAppLanguage = other.IsAppLanguage;
             }
-            if (other.Pinned != false) {
-                Pinned = other.Pinned;
+            if (other.IsSourceLanguage != false) {
+                IsSourceLanguage = other.IsSourceLanguage;
             }
-            if (other.ReadOnly != false) {
-                ReadOnly = other.ReadOnly;
+            if (other.IsResponseLanguage != false) {
+                IsResponseLanguage = other.IsResponseLanguage;
             }
             if (other.Status != global::Messages.LanguageIdentifier.Unknown) {
                 Status = other.Status;
@@ -857,15 +857,15 @@ namespace Messages
                 break;
               }
               case 128: {
-                Hidden = input.ReadBool();
+                IsAppLanguage = input.ReadBool();
                 break;
               }
               case 136: {
-                Pinned = input.ReadBool();
+                IsSourceLanguage = input.ReadBool();
                 break;
               }
               case 144: {
-                ReadOnly = input.ReadBool();
+                IsResponseLanguage = input.ReadBool();
                 break;
               }
               case 152: {

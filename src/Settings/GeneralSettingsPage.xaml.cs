@@ -259,7 +259,7 @@ public sealed partial class GeneralSettingsPage : Page
 
         // Build language display names
         var allLanguages = ConfigManager.Shared.SupportedLanguages
-            .Where(sl => sl.Hidden)
+            .Where(sl => sl.IsAppLanguage)
             .Select(sl =>
             {
                 var displayName = loc.LocLanguage(sl.Kind);
