@@ -114,7 +114,7 @@ namespace Syviria
                     Version = osVersion,
                     Label = deviceModel,
                     Owner = architecture,
-                    Timestamp = (long)tier,
+                    Timestamp = tier,
                     Address = anonymousId,
                     IsEnabled = PreferencesManager.Shared.HasCompletedOnboarding,
                     IsLocal = PreferencesManager.Shared.AccessibilityApiEnabled

@@ -148,7 +148,7 @@ namespace Syviria
 
         private void HandleNoTextDetected(int rectX, int rectY, int rectWidth, int rectHeight)
         {
-            AppendAction(ActionType.NoTextDetectedCapturedText, 0, null, null, LanguageIdentifier.Unknown, null, new[] { (long)rectWidth, (long)rectHeight, (long)rectX, (long)rectY }, ActivationMethod.Unknown, null, null);
+            AppendAction(ActionType.NoTextDetectedCapturedText, 0, null, null, LanguageIdentifier.Unknown, null, new long[] { rectWidth, rectHeight, rectX, rectY }, ActivationMethod.Unknown, null, null);
 
             if (_guideWindow != null && _guideWindow.IsInCapturedTextStep)
             {

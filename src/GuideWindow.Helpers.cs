@@ -81,7 +81,7 @@ namespace Syviria
 
 		private void ShowAnalyzeViewWhenDone(Task _)
 		{
-			DispatcherQueue.TryEnqueue((DispatcherQueueHandler)(() => { _currentStep = 1; ShowView("AnalyzeSelectedText"); }));
+			DispatcherQueue.TryEnqueue(() => { _currentStep = 1; ShowView("AnalyzeSelectedText"); });
 		}
 
 		internal static void SetBorderLabel(Border border, string label)
@@ -111,16 +111,16 @@ namespace Syviria
 		// ==================== VIDEO EVENT HANDLERS ====================
 		private void OnPresetVideoFailed(MediaPlayer sender, MediaPlayerFailedEventArgs args)
 		{
-			DispatcherQueue.TryEnqueue((DispatcherQueueHandler)(() =>
+			DispatcherQueue.TryEnqueue(() =>
 			{
 				PresetVideoPlayer.Visibility = Visibility.Collapsed;
 				ShowVideoFallback();
-			}));
+			});
 		}
 
 		private void OnPresetVideoEnded(MediaPlayer sender, object args)
 		{
-			DispatcherQueue.TryEnqueue((DispatcherQueueHandler)(async () =>
+			DispatcherQueue.TryEnqueue(async () =>
 			{
 				// Pause background audio
 				_presetAudioPlayer?.Pause();
@@ -226,7 +226,7 @@ namespace Syviria
 				btnFade.Children.Add(btnTextFade);
 
 				btnFade.Begin();
-			}));
+			});
 		}
 
 		private static string FormatRectangle(double x, double y, double w, double h, ref GuideWindow.CultureFormat format)
@@ -244,10 +244,10 @@ namespace Syviria
 		private async Task EnableSourceOptionsAsync()
 		{
 			await Task.Delay(TipDismissGraceMs);
-			DispatcherQueue.TryEnqueue((DispatcherQueueHandler)(() =>
+			DispatcherQueue.TryEnqueue(() =>
 			{
 				SourceOptionsPanel.IsHitTestVisible = true;
-			}));
+			});
 		}
 
 		private const string SocialMediaItemTemplateXaml =

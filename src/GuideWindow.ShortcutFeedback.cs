@@ -103,10 +103,10 @@ namespace Syviria
             DebugLog.Log($"[Guide] Expected region: ({expectedX:F0},{expectedY:F0},{expectedW:F0},{expectedH:F0})");
             DebugLog.Log($"[Guide] Selection:       ({selX},{selY},{selW},{selH})");
 
-            double left = Math.Max((double)selX, expectedX);
-            double top = Math.Max((double)selY, expectedY);
-            double right = Math.Min((double)(selX + selW), expectedX + expectedW);
-            double bottom = Math.Min((double)(selY + selH), expectedY + expectedH);
+            double left = Math.Max(selX, expectedX);
+            double top = Math.Max(selY, expectedY);
+            double right = Math.Min(selX + selW, expectedX + expectedW);
+            double bottom = Math.Min(selY + selH, expectedY + expectedH);
             if (right <= left || bottom <= top)
             {
                 DebugLog.Log("[Guide] No intersection between selection and expected region");

@@ -936,7 +936,7 @@ public sealed partial class HistoryWindow : Window, INotifyPropertyChanged
     {
         if (e.ClickedItem is LanguageItem language)
         {
-            App.AppendAction(ActionType.FilteredHistoryByLanguage, (long)language.LanguageIdentifier, null, null, LanguageIdentifier.Unknown);
+            App.AppendAction(ActionType.FilteredHistoryByLanguage, language.LanguageIdentifier, null, null, LanguageIdentifier.Unknown);
             _selectedLanguage = language;
 
             // Clear search when switching languages to show all results for the selected language

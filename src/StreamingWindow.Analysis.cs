@@ -76,12 +76,12 @@ public sealed partial class StreamingWindow : Window
         }
 
         // Hide the Chinese vocabulary pill until the server has told us about the source.
-        ((UIElement)ChineseConversionBadge).Visibility = Visibility.Collapsed;
+        ChineseConversionBadge.Visibility = Visibility.Collapsed;
 
         // Reset button states
-        ((UIElement)ErrorActionButton).Visibility = Visibility.Collapsed;
-        ((UIElement)UpdateLaterButton).Visibility = Visibility.Collapsed;
-        ((UIElement)SecondaryActionButton).Visibility = Visibility.Collapsed;
+        ErrorActionButton.Visibility = Visibility.Collapsed;
+        UpdateLaterButton.Visibility = Visibility.Collapsed;
+        SecondaryActionButton.Visibility = Visibility.Collapsed;
         _currentErrorUrlButton = null;
         _secondaryButtonAction = null;
 
@@ -89,16 +89,16 @@ public sealed partial class StreamingWindow : Window
         _arabicSplitMode = ArabicSplitMode.Normal;
         _originalArabicText = "";
         _showArabicBadge = false;
-        ((UIElement)ArabicSplitBadge).Visibility = Visibility.Collapsed;
+        ArabicSplitBadge.Visibility = Visibility.Collapsed;
 
         // Clear language dropdowns and hide until we know what response languages are possible
-        ((UIElement)SourceLanguageDropdown).Visibility = Visibility.Collapsed;
+        SourceLanguageDropdown.Visibility = Visibility.Collapsed;
         SourceLanguageFlyout.Items.Clear();
 
-        ((UIElement)ResponseLanguageDropdown).Visibility = Visibility.Collapsed;
+        ResponseLanguageDropdown.Visibility = Visibility.Collapsed;
         ResponseLanguageFlyout.Items.Clear();
 
-        ((UIElement)LanguageArrow).Visibility = Visibility.Collapsed;
+        LanguageArrow.Visibility = Visibility.Collapsed;
 
         // Attempt to use a cache if possible.
         var effectiveResponseLanguage = PreferencesManager.Shared.EnableMultilingualAnalysis
@@ -225,7 +225,7 @@ public sealed partial class StreamingWindow : Window
         // Request analysis from service
         try
         {
-            await _analysisService.RequestAnalysisAsync(_currentProcessedRequestText, activation, sourceLanguage, /* isSwitch */ false, imageData, PreferencesManager.Shared.EnableMultilingualAnalysis ? _currentResponseLanguage : (LanguageIdentifier?)null, localOcrResults: localOcrResults, presetName: presetName, ppBrowser: ppBrowser, topImageData: topImageData, latencyRequestId: _latencyRequestId);
+            await _analysisService.RequestAnalysisAsync(_currentProcessedRequestText, activation, sourceLanguage, /* isSwitch */ false, imageData, PreferencesManager.Shared.EnableMultilingualAnalysis ? _currentResponseLanguage : null, localOcrResults: localOcrResults, presetName: presetName, ppBrowser: ppBrowser, topImageData: topImageData, latencyRequestId: _latencyRequestId);
         }
         finally
         {
@@ -346,24 +346,24 @@ public sealed partial class StreamingWindow : Window
             SourceLanguageFlyout.Items.Add(moreItem);
         }
 
-        ((UIElement)SourceLanguageDropdown).Visibility = Visibility.Visible;
+        SourceLanguageDropdown.Visibility = Visibility.Visible;
         UpdateResponseLanguageVisibility();
     }
 
     void UpdateResponseLanguageVisibility()
     {
-        if (PreferencesManager.Shared.EnableMultilingualAnalysis && ((UIElement)SourceLanguageDropdown).Visibility == Visibility.Visible)
+        if (PreferencesManager.Shared.EnableMultilingualAnalysis && SourceLanguageDropdown.Visibility == Visibility.Visible)
         {
             PopulateResponseLanguageDropdown(_responseLanguageOptions, _currentResponseLanguage);
-            ((UIElement)LanguageArrow).Visibility = Visibility.Visible;
-            ((UIElement)ResponseLanguageDropdown).Visibility = Visibility.Visible;
+            LanguageArrow.Visibility = Visibility.Visible;
+            ResponseLanguageDropdown.Visibility = Visibility.Visible;
         }
         else
         {
-            ((UIElement)LanguageArrow).Visibility = Visibility.Collapsed;
-            ((UIElement)ResponseLanguageDropdown).Visibility = Visibility.Collapsed;
+            LanguageArrow.Visibility = Visibility.Collapsed;
+            ResponseLanguageDropdown.Visibility = Visibility.Collapsed;
         }
-        ((UIElement)CopyButtonText).Visibility = PreferencesManager.Shared.EnableMultilingualAnalysis ? Visibility.Collapsed : Visibility.Visible;
+        CopyButtonText.Visibility = PreferencesManager.Shared.EnableMultilingualAnalysis ? Visibility.Collapsed : Visibility.Visible;
     }
 
     public void EnableMultilingualAccentAndHint()
@@ -427,8 +427,8 @@ public sealed partial class StreamingWindow : Window
 
                 DispatcherQueue.TryEnqueue(() =>
                 {
-                    var windowPosition = ((UIElement)ResponseLanguageAccentBorder).TransformToVisual(null).TransformPoint(new Windows.Foundation.Point(0, 0));
-                    var size = ((UIElement)ResponseLanguageAccentBorder).ActualSize;
+                    var windowPosition = ResponseLanguageAccentBorder.TransformToVisual(null).TransformPoint(new Windows.Foundation.Point(0, 0));
+                    var size = ResponseLanguageAccentBorder.ActualSize;
                     var cursorPosition = GetCursorPositionRelativeToWindow();
 
                     if (cursorPosition.X >= windowPosition.X && cursorPosition.X <= windowPosition.X + size.X &&
@@ -589,7 +589,7 @@ public sealed partial class StreamingWindow : Window
         };
         ResponseLanguageFlyout.Items.Add(manageItem);
 
-        ((UIElement)ResponseLanguageDropdown).Visibility = Visibility.Visible;
+        ResponseLanguageDropdown.Visibility = Visibility.Visible;
     }
 
     async void ResponseLanguageItem_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)

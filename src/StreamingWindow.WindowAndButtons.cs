@@ -845,7 +845,7 @@ namespace Syviria
 
             foreach (char c in text)
             {
-                int code = (int)c;
+                int code = c;
 
                 // Check for strong Japanese indicators (Kana characters)
                 // Hiragana: U+3040 - U+309F
@@ -884,7 +884,7 @@ namespace Syviria
             int consecutiveArabicLetters = 0;
             foreach (char c in text)
             {
-                int code = (int)c;
+                int code = c;
                 bool isArabicLetter = (code >= 0x0621 && code <= 0x064A) || // Arabic letters
                                       (code >= 0x0750 && code <= 0x077F) || // Arabic Supplement
                                       (code == 0x0671) || // Alef Wasla

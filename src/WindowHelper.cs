@@ -59,7 +59,7 @@ internal static class WindowHelper
     public static void SuppressAltMenu(Window window)
     {
         var hwnd = WindowNative.GetWindowHandle(window);
-        SetWindowSubclass(hwnd, _sharedSubclassProc, (nuint)0, (nuint)0);
+        SetWindowSubclass(hwnd, _sharedSubclassProc, 0, 0);
     }
 
     // Static delegate reference to prevent garbage collection

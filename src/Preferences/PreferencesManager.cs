@@ -103,7 +103,7 @@ namespace Syviria
                 // If syviria.db already has preference rows, leave it alone.
                 var countCmd = connection.CreateCommand();
                 countCmd.CommandText = "SELECT COUNT(*) FROM pref";
-                if ((long)Convert.ToInt64(countCmd.ExecuteScalar()) > 0) return;
+                if (Convert.ToInt64(countCmd.ExecuteScalar()) > 0) return;
 
                 using var oldConnection = new SqliteConnection($"Data Source={oldDbPath}");
                 oldConnection.Open();
@@ -257,7 +257,7 @@ namespace Syviria
             {
                 var countCmd = connection.CreateCommand();
                 countCmd.CommandText = "SELECT COUNT(*) FROM pref";
-                long count = (long)Convert.ToInt64(countCmd.ExecuteScalar());
+                long count = Convert.ToInt64(countCmd.ExecuteScalar());
                 if (count > MaxStoredPreferences)
                 {
                     var cutoffCmd = connection.CreateCommand();
