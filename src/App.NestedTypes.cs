@@ -235,7 +235,7 @@ public partial class App : Application {
       SaveBackedUpUids(preferences.UserUuids);
       FlushOnbActions(true);
       if (!preferences.HasLinkedOnboarding) {
-        await Task.WhenAny(Task.Run(new Func<Task>(signInContext.LinkOnboardingAsync)), Task.Delay(AltReleaseWaitMs));
+        await Task.WhenAny(Task.Run(new Func<Task>(signInContext.LinkOnboardingAsync)), Task.Delay(5000));
       }
 
       try {

@@ -134,7 +134,7 @@ namespace Syviria
                     _window.DispatcherQueue.TryEnqueue(async () =>
                     {
                         await ShowStreamingWindow(guideText, ActivationMethod.AnalyzeSelectedText, null, lang,
-                            null, null, null, null, Random.Shared.Next(SubtitleFreshnessMs, 2201));
+                            null, null, null, null, Random.Shared.Next(1500, 2201));
                     });
                 }
                 return;
@@ -369,9 +369,9 @@ namespace Syviria
                     {
                     }
 
-                    if (elementName.Length > MaxUiaAncestorWalk)
+                    if (elementName.Length > 40)
                     {
-                        elementName = elementName.Substring(0, MaxUiaAncestorWalk) + "…";
+                        elementName = elementName.Substring(0, 40) + "…";
                     }
                     focused = $"class=\"{elementClass}\" name=\"{elementName}\" controlType={controlType}";
                 }
@@ -491,7 +491,7 @@ namespace Syviria
             if ((GetAsyncKeyState(0x12) & 0x8000) != 0)
             {
                 var altWait = Stopwatch.StartNew();
-                while ((GetAsyncKeyState(0x12) & 0x8000) != 0 && altWait.ElapsedMilliseconds < 5000)
+                while ((GetAsyncKeyState(0x12) & 0x8000) != 0 && altWait.ElapsedMilliseconds < AltReleaseWaitMs)
                 {
                     if (abortIf != null && abortIf())
                     {
@@ -510,7 +510,7 @@ namespace Syviria
             var isTerminal = IsTerminalForeground(out _);
             var isEmbeddedTerminal = !isTerminal && IsEmbeddedTerminalFocused();
             var useShift = isTerminal;
-            var delaysMs = new int[] { MaxUiaAncestorWalk, 60, 80, 100, 120, 130, 140, 150 };
+            var delaysMs = new int[] { 40, 60, 80, 100, 120, 130, 140, 150 };
             var attempts = isTerminal || isEmbeddedTerminal ? 1 : delaysMs.Length;
 
             for (int attempt = 0; attempt < attempts; attempt++)

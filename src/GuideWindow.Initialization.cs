@@ -466,7 +466,7 @@ public sealed partial class GuideWindow : Window
                     _handlingAnalysisWindowShown = false;
                     _fadingOutSelectedTextContent = true;
                     await FadeOutSelectedTextContent();
-                    await Task.Delay(TipDismissGraceMs);
+                    await Task.Delay(500);
                     await FadeInActionButtons();
                     _fadingOutSelectedTextContent = false;
                 };

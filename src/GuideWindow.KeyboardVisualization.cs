@@ -377,7 +377,7 @@ namespace Syviria
                 
                 // Set initial position for subtle slide up effect
                 var translateTransform = new Microsoft.UI.Xaml.Media.TranslateTransform();
-                translateTransform.Y = SkipAfterPlaybackSeconds; // Start lower
+                translateTransform.Y = 15; // Start lower
                 KeyboardVisualization.RenderTransform = translateTransform;
 
                 // Brief delay to allow layout to update

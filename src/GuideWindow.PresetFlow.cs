@@ -81,7 +81,7 @@ namespace Syviria;
 			if (!string.IsNullOrEmpty(_currentSubtitle))
 			{
 				PresetSubtitleText.Text = _currentSubtitle;
-				PresetSubtitleBorder.MinWidth = _isFirstSubtitle ? TipDismissGraceMs : 0;
+				PresetSubtitleBorder.MinWidth = _isFirstSubtitle ? 500 : 0;
 				PresetSubtitleOverlay.Visibility = Visibility.Visible;
 				_isFirstSubtitle = false;
 			}

@@ -312,7 +312,7 @@ public sealed partial class GuideWindow : Window
         _showSubtitleIndicator = true;
         SubtitleIndicatorRectangle.Visibility = Visibility.Visible;
 
-        await Task.Delay(TipDismissGraceMs);
+        await Task.Delay(500);
         if (_presetInstructionStep != 1) return;
 
         _showSelectAreaInstruction = true;

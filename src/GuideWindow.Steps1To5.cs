@@ -303,7 +303,7 @@ public sealed partial class GuideWindow
 
             if (_currentStep == 1 && !_fullSelectionInstructionShown)
             {
-                await Task.Delay(TipDismissGraceMs);
+                await Task.Delay(500);
 
                 var fadeOut = new Storyboard();
                 var overlayFade = new DoubleAnimation

@@ -54,9 +54,9 @@ namespace Syviria
 
             // Treat the close keys as already HELD, so a repeated keydown can't flood a toggle.
             _heldCloseKeys.Clear();
-            _heldCloseKeys.Add(0xBE); // VK_OEM_PERIOD
-            _heldCloseKeys.Add(0xBA); // VK_OEM_1 (semicolon)
-            _heldCloseKeys.Add(0xDE); // VK_OEM_7 (quote)
+            _heldCloseKeys.Add(VK_OEM_PERIOD);
+            _heldCloseKeys.Add(VK_OEM_1); // semicolon
+            _heldCloseKeys.Add(VK_OEM_7); // quote
 
             // Position immediately; this is corrected below once the pointer position is current.
             PositionWindowTopRight(0, 0, 0.02);
@@ -113,7 +113,7 @@ namespace Syviria
 
             // Alt held on its own does not dismiss the window; Alt+Tab and Alt+Esc go on
             // to the dismiss check.
-            bool altHeld = (GetAsyncKeyState(0x12) & 0x8000) != 0;  // VK_MENU
+            bool altHeld = (GetAsyncKeyState(VK_MENU) & 0x8000) != 0;
             bool tabHeld = (GetAsyncKeyState(0x09) & 0x8000) != 0;  // VK_TAB
             bool escHeld = (GetAsyncKeyState(0x1B) & 0x8000) != 0;  // VK_ESCAPE
             if (altHeld && !tabHeld && !escHeld) {
@@ -207,7 +207,7 @@ namespace Syviria
 
             // The centre of the window is where the text is.
             nint atCentre = GetAncestor(WindowFromPoint(new POINT { X = (rect.Left + rect.Right) / 2,
-                                                                      Y = (rect.Top + rect.Bottom) / 2 }), 2); // GA_ROOT
+                                                                      Y = (rect.Top + rect.Bottom) / 2 }), GA_ROOT);
             if (atCentre != ours) return "COVERED at its centre by " + DescribeWindow(atCentre);
             return "on top";
         }
