@@ -92,9 +92,9 @@ public class TTSService
             httpRequest.Content = new ByteArrayContent(requestBytes);
             httpRequest.Content.Headers.ContentType = new MediaTypeHeaderValue("application/x-protobuf");
 
-            var token2 = OnboardingManager.GetBestAvailableToken();
-            if (!string.IsNullOrEmpty(token2))
-                httpRequest.Headers.TryAddWithoutValidation("Authorization", $"Bearer {token2}");
+            var authToken = OnboardingManager.GetBestAvailableToken();
+            if (!string.IsNullOrEmpty(authToken))
+                httpRequest.Headers.TryAddWithoutValidation("Authorization", $"Bearer {authToken}");
 
             using var response = await _httpClient.SendAsync(httpRequest, HttpCompletionOption.ResponseHeadersRead, token);
 
