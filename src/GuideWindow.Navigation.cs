@@ -307,14 +307,13 @@ public sealed partial class GuideWindow : Window
         ProgressIndicatorPanel.Visibility = viewName == "Welcome" ? Visibility.Collapsed : Visibility.Visible;
 
         // Record time spent on previous view (Welcome time is recorded by the Get Started handler)
-        int prevStep = _shownStep;
-        if (_stepStartTime.HasValue && prevStep >= 0)
+        if (_stepStartTime.HasValue && _shownStep >= 0)
         {
             var durationMs = (long)(DateTime.UtcNow - _stepStartTime.Value).TotalMilliseconds;
-            AppendAction(ActionType.OnboardingStepDuration, durationMs, $"step_{prevStep}");
+            AppendAction(ActionType.OnboardingStepDuration, durationMs, $"step_{_shownStep}");
             if (!PreferencesManager.Shared.HasCompletedOnboarding)
             {
-                switch (prevStep)
+                switch (_shownStep)
                 {
                     case 0: PreferencesManager.Shared.LanguageSelectionStepDurationMs = durationMs; break;
                     case 1: PreferencesManager.Shared.AstStepDurationMs = durationMs; break;
@@ -326,17 +325,7 @@ public sealed partial class GuideWindow : Window
             }
         }
         _stepStartTime = DateTime.UtcNow;
-        _shownStep = viewName switch
-        {
-            "Welcome" => -1,
-            "LanguageSelection" => 0,
-            "AnalyzeSelectedText" => 1,
-            "AnalyzeCapturedText" => 2,
-            "Presets" => 3,
-            "DiscoverySource" => 4,
-            "Completion" => 5,
-            _ => _currentStep
-        };
+        _shownStep = viewName == "Welcome" ? -1 : _currentStep;
 
         if (viewName == "LanguageSelection")
         {
