@@ -463,9 +463,15 @@ namespace Syviria
             try
             {
                 using var img = Pix.LoadFromMemory(imageBytes);
-                using var page = model.Engine.Process(img);
-                string text = page.GetText();
-                float confidence = page.GetMeanConfidence();
+                string text;
+                float confidence;
+                // An engine reads one image at a time: a run left over from an earlier capture finishes first.
+                lock (model.Engine)
+                {
+                    using var page = model.Engine.Process(img);
+                    text = page.GetText();
+                    confidence = page.GetMeanConfidence();
+                }
                 stopwatch.Stop();
 
                 string? processedText = null;
